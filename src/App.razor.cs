@@ -52,7 +52,8 @@ namespace ControlledGoods.App
 					// Users who are not authorized are sent to sign in instead of seeing the page.
 					foundBuilder.AddAttribute(10, "NotAuthorized", (RenderFragment<AuthenticationState>)(context => notAuthorizedBuilder =>
 					{
-						notAuthorizedBuilder.OpenComponent<Components.LoginRedirect>(11);
+						notAuthorizedBuilder.OpenComponent<Shared.RedirectToLogin>(11);
+						notAuthorizedBuilder.AddComponentParameter(16, "IsAuthenticated", context.User.Identity?.IsAuthenticated ?? false);
 						notAuthorizedBuilder.CloseComponent();
 					}));
 					foundBuilder.CloseComponent();

@@ -62,6 +62,18 @@ public class AuditDataService(IClient client, IMapper mapper, AuthenticationStat
         return await _client.GetAuditTileDataAsync();
     }
 
+    public async Task<List<AuditActionItemFieldTypeViewModel>> GetAllFieldTypesAsync()
+    {
+        var fieldTypes = await _client.GetAuditActionItemFieldTypesAsync();
+        return _mapper.Map<List<AuditActionItemFieldTypeViewModel>>(fieldTypes);
+    }
+
+    public async Task<List<AuditActionItemFieldCorrectionTypeViewModel>> GetAllErrorTypesAsync()
+    {
+        var errorTypes = await _client.GetAuditActionItemFieldCorrectionTypesAsync();
+        return _mapper.Map<List<AuditActionItemFieldCorrectionTypeViewModel>>(errorTypes);
+    }
+
     /// <summary>
     /// Updates the audit disposition status
     /// </summary>

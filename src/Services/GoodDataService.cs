@@ -35,7 +35,7 @@ namespace ControlledGoods.App.Services
         /// Returns one page of goods plus the total count the grid needs for paging; top and skip
         /// are passed through unchanged.
         /// </summary>
-        public async Task<(ICollection<GoodGridViewModel> goods, int count)> GetGoodsAsync(short? regulationId, string searchFor,
+        public async Task<(ICollection<GoodGridViewModel> Goods, int ODataCount)> GetGoodsAsync(short? regulationId, string searchFor,
             string columnsToInclude, bool? isDeleted, string orderBy, int? top, int? skip)
         {
 
@@ -61,7 +61,7 @@ namespace ControlledGoods.App.Services
         /// Each child list pages on its own; skip and take go to the client as strings, so the
         /// default first page of each is rows 0 to 9.
         /// </summary>
-        public async Task<(GoodViewModel good, Dictionary<string, int> childEntitiesRecords)> GetGoodWithPagedChildRecordsAsync(int id,
+        public async Task<(GoodViewModel GoodViewModel, Dictionary<string, int> Counts)> GetGoodWithPagedChildRecordsAsync(int id,
             string productSkip = "0", string productTake = "10",
             string keywordSkip = "0", string keywordTake = "10",
             string aliasSkip = "0", string aliasTake = "10",

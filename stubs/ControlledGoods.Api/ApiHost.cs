@@ -1,0 +1,27 @@
+// Part of the stand-in for the back-end API that the client calls (in-memory data).
+namespace ControlledGoods.Api;
+
+/// <summary>Builds the stand-in web app. Tests pass a configure step, e.g. to call UseTestServer().</summary>
+public static class ApiHost
+{
+    public static WebApplication Build(string[] args, Action<WebApplicationBuilder>? configure = null)
+    {
+        var builder = WebApplication.CreateBuilder(args);
+        builder.Services.AddSingleton<Store>();
+        builder.Services.AddSingleton<TokenService>();
+        builder.Services.AddCors(o => o.AddDefaultPolicy(p => p.AllowAnyOrigin().AllowAnyHeader().AllowAnyMethod()));
+        configure?.Invoke(builder);
+
+        var app = builder.Build();
+        app.UseCors();
+        app.UseMiddleware<BearerAuthMiddleware>();
+
+        app.MapAuthEndpoints();
+        app.MapUsersEndpoints();
+        app.MapRegulationsEndpoints();
+        app.MapGoodsEndpoints();
+        app.MapAlertsEndpoints();
+        app.MapAuditsEndpoints();
+        return app;
+    }
+}
