@@ -8,6 +8,9 @@ public static class ApiHost
     {
         var builder = WebApplication.CreateBuilder(args);
         builder.Services.AddSingleton<Store>();
+        // Absent values are left out rather than written as null: the client's DTOs refuse null
+        // for members they mark as never null.
+        builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull);
         builder.Services.AddSingleton<TokenService>();
         builder.Services.AddCors(o => o.AddDefaultPolicy(p => p.AllowAnyOrigin().AllowAnyHeader().AllowAnyMethod()));
         configure?.Invoke(builder);

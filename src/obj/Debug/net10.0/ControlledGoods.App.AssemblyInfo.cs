@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+bfd906389e2b4775a31c59923e254e16fa22faa6")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+a214609e04fcd92f2d68fa45c2957e14859cc34c")]
 [assembly: System.Reflection.AssemblyProductAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyTitleAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

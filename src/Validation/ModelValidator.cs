@@ -1,0 +1,17 @@
+using FluentValidation;
+using FluentValidation.Results;
+
+namespace ControlledGoods.Validation
+{
+    /// <summary>
+    /// Base of the form validators: the forms check one field at a time, by its property name or
+    /// a nested path such as "Keyword.Name".
+    /// </summary>
+    public abstract class ModelValidator<T> : AbstractValidator<T>
+    {
+        public ValidationResult Validate(T model, string propertyName)
+        {
+            return this.Validate(model, options => options.IncludeProperties(propertyName));
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using ControlledGoods.App.Services.Auth;
+using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.Extensions.DependencyInjection;
+using Radzen;
+using Radzen.Blazor;
+using Xunit;
+using LoginPage = ControlledGoods.App.Pages.Login.Login;
+
+namespace ControlledGoods.Tests;
+
+public class SignInTests
+{
+    private static async Task SubmitAsync(TestApp app, string username, string password)
+    {
+        var page = app.Render<LoginPage>();
+        var login = page.FindComponent<RadzenLogin>();
+        await page.InvokeAsync(() => login.Instance.Login.InvokeAsync(new LoginArgs { Username = username, Password = password }));
+    }
+
+    private static Task<AuthenticationState> StateAsync(TestApp app)
+        => app.Services.GetRequiredService<AuthenticationStateProvider>().GetAuthenticationStateAsync();
+
+    [Fact]
+    public async Task SignIn_StoresATokenThatReadsAsTheUserWithTheTokensNameAndRoles()
+    {
+        await using var app = new TestApp();
+
+        await SubmitAsync(app, "admin@cg", TestApp.Password);
+
+        Assert.True(app.LocalStorage.ContainsKey("access_token"));
+        var user = (await StateAsync(app)).User;
+        Assert.Equal("admin", user.Identity!.Name);
+        Assert.True(user.IsInRole("CTRLGOODS_REGULATIONADMIN_PERM"));
+        Assert.False(user.IsInRole("CTRLGOODS_READONLY_PERM"));
+    }
+
+    [Fact]
+    public async Task UsernameWithoutAt_IsRefusedWithItsMessage_AndSendsNoRequest()
+    {
+        await using var app = new TestApp();
+        var page = app.Render<LoginPage>();
+
+        await page.InvokeAsync(() => page.FindComponent<RadzenLogin>().Instance.Login.InvokeAsync(new LoginArgs { Username = "alice", Password = TestApp.Password }));
+
+        Assert.Contains("Username must contain '@'", page.Markup);
+        Assert.Equal(0, app.RequestCount);
+    }
+
+    [Fact]
+    public async Task WrongPassword_ShowsLoginFailed_AndStoresNoToken()
+    {
+        await using var app = new TestApp();
+        var messages = new List<NotificationMessage>();
+        app.Services.GetRequiredService<NotificationService>().OnNotify += messages.Add;
+
+        await SubmitAsync(app, "admin@cg", "wrong");
+
+        Assert.Contains(messages, m => m.Summary == "Login Failed");
+        Assert.False(app.LocalStorage.ContainsKey("access_token"));
+    }
+
+    [Fact]
+    public async Task ExpiredToken_ReadsAsSignedOut_AndIsRemoved()
+    {
+        await using var app = new TestApp();
+        app.LocalStorage["access_token"] = TestApp.MakeToken("reader", DateTime.UtcNow.AddMinutes(-1));
+
+        var user = (await StateAsync(app)).User;
+
+        Assert.False(user.Identity!.IsAuthenticated);
+        Assert.False(app.LocalStorage.ContainsKey("access_token"));
+    }
+
+    [Fact]
+    public async Task LifecycleManager_RaisesOnTokenExpired_OnceTheStoredTokensExpiryHasPassed()
+    {
+        await using var app = new TestApp();
+        app.LocalStorage["access_token"] = TestApp.MakeToken("reader", DateTime.UtcNow.AddSeconds(2));
+        var expired = new TaskCompletionSource();
+        var manager = app.Services.GetRequiredService<BearerTokenLifecycleManager>();
+        manager.OnTokenExpired += () => expired.TrySetResult();
+
+        Assert.True((await StateAsync(app)).User.Identity!.IsAuthenticated);
+        await expired.Task.WaitAsync(TimeSpan.FromSeconds(15));
+
+        Assert.False(app.LocalStorage.ContainsKey("access_token"));
+        Assert.False((await StateAsync(app)).User.Identity!.IsAuthenticated);
+    }
+}
