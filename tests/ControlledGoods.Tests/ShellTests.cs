@@ -1,3 +1,4 @@
+using Bunit;
 using ControlledGoods.App.Services.Auth;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.Extensions.DependencyInjection;
@@ -50,12 +51,9 @@ public class SignInTests
     public async Task WrongPassword_ShowsLoginFailed_AndStoresNoToken()
     {
         await using var app = new TestApp();
-        var messages = new List<NotificationMessage>();
-        app.Services.GetRequiredService<NotificationService>().OnNotify += messages.Add;
-
         await SubmitAsync(app, "admin@cg", "wrong");
 
-        Assert.Contains(messages, m => m.Summary == "Login Failed");
+        Assert.Contains(app.Services.GetRequiredService<NotificationService>().Messages, m => m.Summary == "Login Failed");
         Assert.False(app.LocalStorage.ContainsKey("access_token"));
     }
 

@@ -54,7 +54,7 @@ public sealed class TestApp : BunitContext
             .AddHttpMessageHandler<BearerTokenHandler>()
             .ConfigurePrimaryHttpMessageHandler(() => server.CreateHandler());
         Services.AddScoped(sp => sp.GetRequiredService<IHttpClientFactory>().CreateClient("AppClient"));
-        Services.AddScoped<IClient, Client>(sp => new Client(sp.GetRequiredService<IHttpClientFactory>().CreateClient("AppClient")));
+        Services.AddScoped<IClient, ControlledGoods.App.Services.Client>(sp => new ControlledGoods.App.Services.Client(sp.GetRequiredService<IHttpClientFactory>().CreateClient("AppClient")));
         Services.AddScoped<IGoodDataService, GoodDataService>();
         Services.AddSingleton<IGoodSearchService, GoodSearchService>();
         Services.AddScoped<IIdentificationTypeDataService, IdentificationTypeDataService>();
@@ -99,10 +99,13 @@ public sealed class TestApp : BunitContext
         return new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(new JwtHeader(), payload));
     }
 
-    public override async ValueTask DisposeAsync()
+    protected override void Dispose(bool disposing)
     {
-        await base.DisposeAsync();
-        await Api.DisposeAsync();
+        base.Dispose(disposing);
+        if (disposing)
+        {
+            Api.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        }
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+a214609e04fcd92f2d68fa45c2957e14859cc34c")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+98e78d258fc861bb88383370f72b86c423ccb22d")]
 [assembly: System.Reflection.AssemblyProductAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyTitleAttribute("ControlledGoods.App")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
