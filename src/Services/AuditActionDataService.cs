@@ -64,7 +64,7 @@ public class AuditActionDataService(IClient client, AuthenticationStateProvider 
                 Auditor = action.AuditorActionUser.LastName + ", " + action.AuditorActionUser.FirstName,
                 ResearcherRemarks = item.AuditeeRemarks,
                 ResearcherAuditDate = action.AuditeeActionDate?.ToLocalTime(),
-                Researcher = action.AuditeeActionUser.LastName + ", " + action.AuditeeActionUser.FirstName
+                Researcher = action.AuditeeActionUser is { } researcher ? researcher.LastName + ", " + researcher.FirstName : ""
             }).ToList();
 
         return gridRows;

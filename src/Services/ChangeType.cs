@@ -3,14 +3,14 @@ namespace ControlledGoods.App.Services;
 using System = global::System;
 
 /// <summary>
-/// Defines the types of changes that can occur in auditing.
+/// The kind of a line or piece in a side-by-side diff of two contents.
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.1.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 public enum ChangeType
 {
-    _0 = 0,
-    _1 = 1,
-    _2 = 2,
-    _3 = 3,
-    _4 = 4,
+    Unchanged = 0,
+    Deleted = 1,
+    Inserted = 2,
+    Imaginary = 3,
+    Modified = 4,
 }

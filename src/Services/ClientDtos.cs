@@ -484,7 +484,7 @@ namespace ControlledGoods.App.Services
         public int GoodLockId { get; set; }
 
         [Newtonsoft.Json.JsonProperty("goodId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public short GoodId { get; set; }
+        public int GoodId { get; set; }
 
         [Newtonsoft.Json.JsonProperty("dateCreatedUtc", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.DateTime DateCreatedUtc { get; set; }

@@ -6,7 +6,7 @@ namespace ControlledGoods.App.ViewModels
     public class GoodLockViewModel
     {
         public int GoodLockId { get; set; }
-        public short GoodId { get; set; }
+        public int GoodId { get; set; }
 
         public DateTime DateCreatedUtc { get; set; }
         public string? CreatedBy { get; set; }

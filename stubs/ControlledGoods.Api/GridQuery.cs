@@ -18,7 +18,8 @@ public static class GridQuery
         }
         if (!string.IsNullOrWhiteSpace(order))
         {
-            query = query.OrderBy(order);
+            // Radzen orders nested columns as np(A.B), which is not a plain property or field.
+            query = query.OrderBy(new ParsingConfig { RestrictOrderByToPropertyOrField = false }, order);
         }
         int totalCount = query.Count();
         query = query.Skip(skip ?? 0);

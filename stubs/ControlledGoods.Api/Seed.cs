@@ -166,9 +166,12 @@ public partial class Store
             new() { RegulationContentId = 3, RegulationId = 1, ContentDate = D(2025, 3, 1), ContentText =
                 "Article 1\nThis regulation sets controls on dual-use items and their brokering.\nArticle 2\nAn individual or general authorisation is required for export.\nArticle 4\nMember states may extend the list.\nArticle 5\nTechnical assistance is also controlled." },
             new() { RegulationContentId = 4, RegulationId = 2, ContentDate = D(2024, 10, 1), ContentText =
-                "ML1 Smooth-bore weapons\nML2 Large calibre weapons\nML3 Ammunition\nNote: components are included." },
+                "ML1 Smooth-bore weapons\nML2 Large calibre weapons\nML3 Ammunition"
+                + "\nML4 Bombs, torpedoes, rockets and missiles\nML5 Fire control equipment\nML6 Ground vehicles\nML7 Chemical agents\nML8 Energetic materials\nML9 Vessels of war\nML10 Aircraft\nML11 Electronic equipment\nML12 Kinetic energy weapon systems\nNote: components are included." },
             new() { RegulationContentId = 5, RegulationId = 2, ContentDate = D(2025, 2, 14), ContentText =
-                "ML1 Smooth-bore weapons with a calibre of less than 20 mm\nML2 Large calibre weapons\nML3 Ammunition and fuze setting devices\nNote: components and accessories are included." },
+                "ML1 Smooth-bore weapons with a calibre of less than 20 mm\nML2 Large calibre weapons\nML3 Ammunition and fuze setting devices"
+                + "\nML4 Bombs, torpedoes, rockets and missiles\nML5 Fire control equipment\nML6 Ground vehicles\nML7 Chemical agents\nML8 Energetic materials\nML9 Vessels of war\nML10 Aircraft, unmanned aerial vehicles and aero-engines\nML11 Electronic equipment\nML12 Kinetic energy weapon systems"
+                + "\nML13 Armoured or protective equipment\nNote: components and accessories are included." },
             new() { RegulationContentId = 6, RegulationId = 3, ContentDate = D(2024, 6, 1), ContentText =
                 "Schedule 1\nPrecursor A\nPrecursor B\nSchedule 2\nPrecursor C" },
             new() { RegulationContentId = 7, RegulationId = 3, ContentDate = D(2025, 1, 20), ContentText =

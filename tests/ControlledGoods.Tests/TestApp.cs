@@ -33,6 +33,8 @@ public sealed class TestApp : BunitContext
 
     public TestApp()
     {
+        // The first in-process calls of a run can take longer than bUnit's one-second default.
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         Api = ApiHost.Build([], builder => builder.WebHost.UseTestServer());
         Api.StartAsync().GetAwaiter().GetResult();
         TestServer server = Api.GetTestServer();
@@ -43,6 +45,9 @@ public sealed class TestApp : BunitContext
         // The registrations of Program.cs, with the stand-in's in-process handler under the chain.
         Services.Configure<PaginationParameters>(_ => { });
         Services.AddAuthorizationCore();
+        // bUnit puts placeholders in first, which AddAuthorizationCore keeps; AuthorizeView needs the real ones.
+        Services.AddSingleton<Microsoft.AspNetCore.Authorization.IAuthorizationService, Microsoft.AspNetCore.Authorization.DefaultAuthorizationService>();
+        Services.AddSingleton<Microsoft.AspNetCore.Authorization.IAuthorizationPolicyProvider, Microsoft.AspNetCore.Authorization.DefaultAuthorizationPolicyProvider>();
         Services.AddAutoMapper(typeof(ControlledGoods.App.Profiles.Mappings).Assembly);
         Services.AddSingleton<SpinnerService>();
         Services.AddScoped<ILocalStorageService, LocalStorageService>();

@@ -109,7 +109,7 @@ namespace ControlledGoods.App.Pages.Audits
             {
                 var auditViewModels = (await
                     AuditDataService.GetAuditsAsync(filter: null,
-                                                    orderby: null,
+                                                    order: null,
                                                     skip: null,
                                                     take: null)).Audits;
 

@@ -216,14 +216,6 @@ public partial class GoodDetails : ComponentBase
                 // it; only a change triggers the uniqueness check and the renumbering warning.
                 GoodTextRefSection = ViewModel.GoodTextReferenceSection;
 
-                // Find the last index of '.'
-                int lastDotIndex = ViewModel.GoodTextReference.LastIndexOf('.');
-
-                // if last dot is found
-                ViewModel.GoodTextReference = lastDotIndex != -1
-                     ? ViewModel.GoodTextReference.Substring(0, lastDotIndex)  // Return the substring before the last dot
-                     : ViewModel.GoodTextReference;   // Return the original string if no dot is found
-
                 break;
 
             case PageMode.View:
@@ -269,6 +261,17 @@ public partial class GoodDetails : ComponentBase
                 paginationParameters.SourceUrlTake);
         ChildRecordCounts = childRecordCounts;
         ViewModel = viewmodel;
+
+        if (GoodPageMode == PageMode.Edit)
+        {
+            // Find the last index of '.'
+            int lastDotIndex = ViewModel.GoodTextReference.LastIndexOf('.');
+
+            // if last dot is found
+            ViewModel.GoodTextReference = lastDotIndex != -1
+                 ? ViewModel.GoodTextReference.Substring(0, lastDotIndex)  // Return the substring before the last dot
+                 : ViewModel.GoodTextReference;   // Return the original string if no dot is found
+        }
     }
 
     private void InitializePageMode()

@@ -1,0 +1,8 @@
+// The namespaces that forms import for shared rules and validation models.
+namespace ControlledGoods.Validation.Rules
+{
+}
+
+namespace ControlledGoods.Validation.ValidationModels
+{
+}
