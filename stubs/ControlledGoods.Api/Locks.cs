@@ -38,6 +38,25 @@ public static class Locks
         }
     }
 
+    /// <summary>
+    /// Maps "api/{area}/Lock{name}" and "Unlock{name}", whose query parameter "{idName}" names the
+    /// record; an unknown id answers 404.
+    /// </summary>
+    public static void MapLockEndpoints(this WebApplication app, string area, string name, string idName, Func<Store, int, List<EntityLock>?> locksOf)
+    {
+        app.MapPost($"/api/{area}/Lock{name}", (HttpContext context, Store store, System.Security.Claims.ClaimsPrincipal user) =>
+            locksOf(store, int.Parse(context.Request.Query[idName]!)) is { } locks ? Results.Ok(Lock(locks, user.LoginName())) : Results.NotFound());
+        app.MapPost($"/api/{area}/Unlock{name}", (HttpContext context, Store store, System.Security.Claims.ClaimsPrincipal user) =>
+        {
+            if (locksOf(store, int.Parse(context.Request.Query[idName]!)) is not { } locks)
+            {
+                return Results.NotFound();
+            }
+            Unlock(locks, user.LoginName());
+            return Results.Ok();
+        });
+    }
+
     /// <summary>Releases the caller's lock, if any.</summary>
     public static void Unlock(List<EntityLock> locks, string user)
     {

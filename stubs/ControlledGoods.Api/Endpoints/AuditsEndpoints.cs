@@ -48,20 +48,7 @@ public static class AuditsEndpoints
         app.MapGet("/api/Audits/GetAudit", (int id, Store store) =>
             store.Audits.FirstOrDefault(a => a.AuditId == id) is { } audit ? Results.Ok(AuditOut(store, audit)) : Results.NotFound());
 
-        app.MapPost("/api/Audits/LockAudit", (int auditId, Store store, ClaimsPrincipal user) =>
-            store.Audits.FirstOrDefault(a => a.AuditId == auditId) is { } audit
-                ? Results.Ok(Locks.Lock(audit.AuditLocks, user.LoginName()))
-                : Results.NotFound());
-
-        app.MapPost("/api/Audits/UnlockAudit", (int auditId, Store store, ClaimsPrincipal user) =>
-        {
-            if (store.Audits.FirstOrDefault(a => a.AuditId == auditId) is not { } audit)
-            {
-                return Results.NotFound();
-            }
-            Locks.Unlock(audit.AuditLocks, user.LoginName());
-            return Results.Ok();
-        });
+        app.MapLockEndpoints("Audits", "Audit", "auditId", (store, id) => store.Audits.FirstOrDefault(a => a.AuditId == id)?.AuditLocks);
 
         app.MapGet("/api/Audits/GetAuditActionItemFieldTypes", (Store store) => store.AuditActionItemFieldTypes);
 

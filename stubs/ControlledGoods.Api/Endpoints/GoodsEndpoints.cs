@@ -145,20 +145,7 @@ public static class GoodsEndpoints
             return Results.Ok();
         });
 
-        app.MapPost("/api/Goods/LockGood", (Store store, int goodId, ClaimsPrincipal user) =>
-            store.Goods.FirstOrDefault(g => g.GoodId == goodId) is { } good
-                ? Results.Ok(Locks.Lock(good.GoodLocks, user.LoginName()))
-                : Results.NotFound());
-
-        app.MapPost("/api/Goods/UnlockGood", (Store store, int goodId, ClaimsPrincipal user) =>
-        {
-            if (store.Goods.FirstOrDefault(g => g.GoodId == goodId) is not { } good)
-            {
-                return Results.NotFound();
-            }
-            Locks.Unlock(good.GoodLocks, user.LoginName());
-            return Results.Ok();
-        });
+        app.MapLockEndpoints("Goods", "Good", "goodId", (store, id) => store.Goods.FirstOrDefault(g => g.GoodId == id)?.GoodLocks);
 
         app.MapGet("/api/IdentificationTypes/GetIdentificationTypes", (Store store) => store.IdentificationTypes);
 

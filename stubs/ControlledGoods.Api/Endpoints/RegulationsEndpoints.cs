@@ -108,20 +108,7 @@ public static class RegulationsEndpoints
             return Results.Ok();
         });
 
-        app.MapPost("/api/Regulations/LockRegulation", (Store store, ClaimsPrincipal user, int regulationId) =>
-            store.Regulations.FirstOrDefault(r => r.RegulationId == regulationId) is { } r
-                ? Results.Ok(Locks.Lock(r.RegulationLocks, user.LoginName()))
-                : Results.NotFound());
-
-        app.MapPost("/api/Regulations/UnlockRegulation", (Store store, ClaimsPrincipal user, int regulationId) =>
-        {
-            if (store.Regulations.FirstOrDefault(r => r.RegulationId == regulationId) is not { } r)
-            {
-                return Results.NotFound();
-            }
-            Locks.Unlock(r.RegulationLocks, user.LoginName());
-            return Results.Ok();
-        });
+        app.MapLockEndpoints("Regulations", "Regulation", "regulationId", (store, id) => store.Regulations.FirstOrDefault(r => r.RegulationId == id)?.RegulationLocks);
 
         // False when another category of the same regulation has this identifier with another name.
         app.MapPost("/api/RegulationCategories/IsCategoryNameValid", (Store store, RegulationCategoryVm body) =>
