@@ -13,5 +13,13 @@ namespace ControlledGoods.Validation
         {
             return this.Validate(model, options => options.IncludeProperties(propertyName));
         }
+
+        /// <summary>
+        /// Whether two entries count as the same: equal ignoring case and surrounding spaces.
+        /// </summary>
+        protected static bool Same(string? a, string? b)
+        {
+            return string.Equals(a?.Trim(), b?.Trim(), StringComparison.OrdinalIgnoreCase);
+        }
     }
 }
