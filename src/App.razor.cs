@@ -52,8 +52,7 @@ namespace ControlledGoods.App
 					// Users who are not authorized are sent to sign in instead of seeing the page.
 					foundBuilder.AddAttribute(10, "NotAuthorized", (RenderFragment<AuthenticationState>)(context => notAuthorizedBuilder =>
 					{
-						notAuthorizedBuilder.OpenComponent<Shared.RedirectToLogin>(11);
-						notAuthorizedBuilder.AddComponentParameter(16, "IsAuthenticated", context.User.Identity?.IsAuthenticated ?? false);
+						notAuthorizedBuilder.OpenComponent<Components.LoginRedirect>(11);
 						notAuthorizedBuilder.CloseComponent();
 					}));
 					foundBuilder.CloseComponent();

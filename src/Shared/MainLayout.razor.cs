@@ -339,7 +339,7 @@ namespace ControlledGoods.App.Shared
         private async void OnAuthenticationStateChanged(Task<AuthenticationState> task)
         {
             authState = await task;
-            StateHasChanged();
+            await InvokeAsync(StateHasChanged);
         }
 
         public void Dispose()

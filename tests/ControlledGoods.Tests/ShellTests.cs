@@ -1,10 +1,13 @@
 using Bunit;
-using ControlledGoods.App.Services.Auth;
+using Bunit.TestDoubles;
+using ControlledGoods.Api;
 using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Radzen;
 using Radzen.Blazor;
 using Xunit;
+using AppRoot = ControlledGoods.App.App;
 using LoginPage = ControlledGoods.App.Pages.Login.Login;
 
 namespace ControlledGoods.Tests;
@@ -70,17 +73,22 @@ public class SignInTests
     }
 
     [Fact]
-    public async Task LifecycleManager_RaisesOnTokenExpired_OnceTheStoredTokensExpiryHasPassed()
+    public async Task TokenExpiry_SignsOut_AndShowsTheSessionExpiredNoticeOverTheLoginPage()
     {
         await using var app = new TestApp();
-        app.LocalStorage["access_token"] = TestApp.MakeToken("reader", DateTime.UtcNow.AddSeconds(2));
-        var expired = new TaskCompletionSource();
-        var manager = app.Services.GetRequiredService<BearerTokenLifecycleManager>();
-        manager.OnTokenExpired += () => expired.TrySetResult();
+        // What the stand-in issues when its tokens last three seconds.
+        var tokens = new TokenService(new ConfigurationBuilder().AddInMemoryCollection([new("Jwt:LifetimeMinutes", "0.05")]).Build());
+        app.LocalStorage["access_token"] = tokens.Issue(app.Store.Users.Single(u => u.LoginName == "reader"));
+        var navigation = app.Services.GetRequiredService<BunitNavigationManager>();
 
-        Assert.True((await StateAsync(app)).User.Identity!.IsAuthenticated);
-        await expired.Task.WaitAsync(TimeSpan.FromSeconds(15));
+        var shell = app.Render<AppRoot>();
+        shell.WaitForAssertion(() => Assert.Contains("Active Regulations", shell.Markup));
 
+        shell.WaitForAssertion(() => Assert.NotEmpty(shell.FindComponents<RadzenLogin>()), TimeSpan.FromSeconds(15));
+        Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath);
+        // A full page load would wipe the notice.
+        Assert.False(navigation.History.First().Options.ForceLoad);
+        Assert.Contains("Session expired", shell.Markup);
         Assert.False(app.LocalStorage.ContainsKey("access_token"));
         Assert.False((await StateAsync(app)).User.Identity!.IsAuthenticated);
     }
