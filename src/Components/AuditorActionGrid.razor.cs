@@ -110,7 +110,16 @@ public class AuditorActionGrid : ComponentBase
     {
         if (_templateForm != null)
         {
-            await _templateForm.Submit.InvokeAsync();
+            // The rows the grid is editing hold EditContexts of their own, which IsValid validates;
+            // both checks always run, so every validator shows its message.
+            if (_templateForm.EditContext.Validate() & ActionGrid.IsValid)
+            {
+                await OnValidSubmit();
+            }
+            else
+            {
+                await OnInvalidSubmit(new FormInvalidSubmitEventArgs());
+            }
         }
         else
         {

@@ -87,8 +87,15 @@ public class ResearcherActionGrid : ComponentBase
     { 
         // The reference is captured only after the first render, so a call made before then does
         // nothing instead of throwing.
-        if (_templateForm != null) 
-            await _templateForm.Submit.InvokeAsync(); 
+        if (_templateForm != null)
+        {
+            // The form's validators run first. The rows the grid edits hold EditContexts of their own,
+            // which IsValid validates; both checks always run, so every validator shows its message.
+            if (_templateForm.EditContext.Validate() & ActionGrid.IsValid)
+                await OnValidSubmit();
+            else
+                await OnInvalidSubmit(new FormInvalidSubmitEventArgs());
+        }
     }
 
     /// <summary>

@@ -85,6 +85,10 @@ public class AlertsTests
         string[] Kinds(int column) => rows.Select(r => r.QuerySelectorAll("td.line")[column].ClassList.First(c => c.EndsWith("Line"))).ToArray();
         Assert.Equal(["UnchangedLine", "ModifiedLine", "ImaginaryLine", "UnchangedLine", "UnchangedLine", "InsertedLine"], Kinds(0));
         Assert.Equal(["UnchangedLine", "ModifiedLine", "DeletedLine", "UnchangedLine", "UnchangedLine", "ImaginaryLine"], Kinds(1));
+        // Each pane numbers its own text's lines.
+        string[] Numbers(int column) => rows.Select(r => r.QuerySelectorAll("td.lineNumber")[column].TextContent.Trim()).ToArray();
+        Assert.Equal(["1", "2", "", "3", "4", "5"], Numbers(0));
+        Assert.Equal(["1", "2", "3", "4", "5", ""], Numbers(1));
         Assert.Equal("two", rows[1].QuerySelectorAll("td.line")[0].QuerySelector(".InsertedCharacter")!.TextContent.Trim());
         Assert.Equal("one", rows[1].QuerySelectorAll("td.line")[1].QuerySelector(".DeletedCharacter")!.TextContent.Trim());
         var headers = page.FindAll(".content .row")[1].Children;

@@ -3,6 +3,7 @@ using ControlledGoods.Api;
 using ControlledGoods.App.Components;
 using ControlledGoods.App.Contracts;
 using ControlledGoods.App.Models;
+using ControlledGoods.App.Services.Spinner;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Radzen;
@@ -60,10 +61,15 @@ public class AuditsTests
     {
         using var app = new TestApp();
         await app.SignInAsync("auditor");
+        int answered = 0;
+        app.Services.GetRequiredService<SpinnerService>().OnHide += () => Interlocked.Increment(ref answered);
 
         var page = app.Render<AuditsPage>();
 
-        page.WaitForAssertion(() => Assert.Equal(5, page.FindAll("button").Count(b => b.TextContent.Trim() == "Review")));
+        // The page loads three times (the dropdowns' lists and the grid twice); an answer still on
+        // its way when the filter changes would overwrite the filtered rows.
+        page.WaitForAssertion(() => Assert.Equal(3, Volatile.Read(ref answered)));
+        Assert.Equal(5, page.FindAll("button").Count(b => b.TextContent.Trim() == "Review"));
         page.Instance.SelectedAuditItemTypes = ["Alert Submission"];
         page.Render();
         page.WaitForAssertion(() => Assert.Single(page.FindAll("tr.rz-data-row")));
@@ -161,15 +167,19 @@ public class AuditsTests
     }
 
     [Fact]
-    public async Task AuditorRowWithBlankRemarks_IsRefused()
+    public async Task AnEmptyAuditorRow_IsRefused_WithTheFormsRequiredMessages()
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
-        var page = await AuditorRowAsync(app, "Corrections Needed", " ");
+        var page = await OpenAuditAsync(app, "auditor", 1);
+        page.WaitForAssertion(() => Assert.NotNull(page.FindComponent<AuditorActionGrid>().Instance.ErrorTypes));
+        await Choose(page, "Corrections Needed");
+        await ClickButton(page, "Add");
 
         await ClickButton(page, "Submit");
 
         page.WaitForAssertion(() => Assert.Equal(["Validation Errors"], dialogs));
+        Assert.Contains("Auditor Remarks are required", page.Markup);
         Assert.Empty(app.Store.Audits[0].AuditActions);
         Assert.Equal(1, app.Store.Audits[0].AuditStatusTypeId);
     }
@@ -208,9 +218,9 @@ public class AuditsTests
     }
 
     [Theory]
-    [InlineData("analyst", "", "Validation Errors")]
+    [InlineData("analyst", "ok", "Validation Errors")]
     [InlineData("researcher", "Fixed.", "Error")]
-    public async Task ResearcherRemarks_BlankOrByTheAuditsOwnResearcher_AreRefused(string login, string remarks, string title)
+    public async Task ResearcherRemarks_TooShortOrByTheAuditsOwnResearcher_AreRefused(string login, string remarks, string title)
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
@@ -222,6 +232,7 @@ public class AuditsTests
         await ClickButton(page, "Submit");
 
         page.WaitForAssertion(() => Assert.Equal([title], dialogs));
+        Assert.Equal(remarks == "ok", page.Markup.Contains("Researcher Remarks must be at least 3 characters"));
         Assert.Equal(2, app.Store.Audits[1].AuditStatusTypeId);
         Assert.All(app.Store.Audits[1].AuditActions[0].AuditActionItems, i => Assert.Null(i.AuditeeRemarks));
     }

@@ -76,19 +76,22 @@ public class SignInTests
     public async Task TokenExpiry_SignsOut_AndShowsTheSessionExpiredNoticeOverTheLoginPage()
     {
         await using var app = new TestApp();
-        // What the stand-in issues when its tokens last three seconds.
-        var tokens = new TokenService(new ConfigurationBuilder().AddInMemoryCollection([new("Jwt:LifetimeMinutes", "0.05")]).Build());
+        // What the stand-in issues when its tokens last six seconds.
+        var tokens = new TokenService(new ConfigurationBuilder().AddInMemoryCollection([new("Jwt:LifetimeMinutes", "0.1")]).Build());
         app.LocalStorage["access_token"] = tokens.Issue(app.Store.Users.Single(u => u.LoginName == "reader"));
         var navigation = app.Services.GetRequiredService<BunitNavigationManager>();
 
         var shell = app.Render<AppRoot>();
         shell.WaitForAssertion(() => Assert.Contains("Active Regulations", shell.Markup));
 
-        shell.WaitForAssertion(() => Assert.NotEmpty(shell.FindComponents<RadzenLogin>()), TimeSpan.FromSeconds(15));
+        shell.WaitForAssertion(() =>
+        {
+            Assert.NotEmpty(shell.FindComponents<RadzenLogin>());
+            Assert.Contains("Session expired", shell.Markup);
+        }, TimeSpan.FromSeconds(15));
         Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath);
         // A full page load would wipe the notice.
         Assert.False(navigation.History.First().Options.ForceLoad);
-        Assert.Contains("Session expired", shell.Markup);
         Assert.False(app.LocalStorage.ContainsKey("access_token"));
         Assert.False((await StateAsync(app)).User.Identity!.IsAuthenticated);
     }

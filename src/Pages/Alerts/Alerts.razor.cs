@@ -33,6 +33,7 @@ namespace ControlledGoods.App.Pages.Alerts
 		private IEnumerable<Models.Alert>? _alerts;
 
 		private int _totalAlertCount;
+		private int _loadCount;
 
 		[Inject]
 		public IAlertsService? AlertsService { get; set; }
@@ -72,7 +73,14 @@ namespace ControlledGoods.App.Pages.Alerts
 			{
 				// Filter, order, skip and top come from the grid, so paging and sorting happen in
 				// the service; TotalCount drives the pager.
+				int load = ++_loadCount;
 				AlertGridViewModel gridResult = await AlertsService.GetAllAlertsAsync(args.Filter, args.OrderBy, args.Skip, args.Top);
+				// Loads overlap (Clear, for one, starts several); only the last one started has the
+				// current filters, so an answer that comes after it is dropped.
+				if (load != _loadCount)
+				{
+					return;
+				}
 				AlertVms = gridResult.Alerts;
 				_totalAlertCount = gridResult.TotalCount;
 				MapAlerts();
