@@ -66,6 +66,8 @@ builder.Services.AddScoped<ContextMenuService>();
 builder.Services.AddScoped<SecurityService>();
 builder.Services.AddScoped<AuthenticationStateProvider, AuthStateProvider>();
 builder.Services.AddRadzenComponents();
+// After AddRadzenComponents, so the pages get the DialogService that renders their messages as markup.
+builder.Services.AddScoped<DialogService, MarkupDialogService>();
 builder.Services.AddScoped<NotificationService>();
 builder.Services.AddScoped<BearerTokenLifecycleManager>();
 await builder.Build().RunAsync();

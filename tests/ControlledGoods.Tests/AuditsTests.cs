@@ -57,7 +57,7 @@ public class AuditsTests
     }
 
     [Fact]
-    public async Task AuditQueue_ListsTheOpenAudits_AndNarrowsOnAFilter()
+    public async Task AuditQueue_ListsTheOpenAudits_NarrowsOnAFilter_AndAnEmptiedFilterListsThemAgain()
     {
         using var app = new TestApp();
         await app.SignInAsync("auditor");
@@ -74,6 +74,11 @@ public class AuditsTests
         page.Render();
         page.WaitForAssertion(() => Assert.Single(page.FindAll("tr.rz-data-row")));
         Assert.Contains("Alert Submission", page.Find("tr.rz-data-row").TextContent);
+
+        // Unticking the last chosen item leaves an empty selection, which filters nothing.
+        page.Instance.SelectedAuditItemTypes = [];
+        page.Render();
+        page.WaitForAssertion(() => Assert.Equal(5, page.FindAll("tr.rz-data-row").Count));
     }
 
     [Fact]

@@ -112,6 +112,7 @@ public class RegulationsTests
         using var app = new TestApp();
         await app.SignInAsync("admin");
         var (page, dialogs) = RenderPage<AddRegulation>(app);
+        var dialogHost = app.Render<RadzenDialog>();
         await EventuallyAsync(page, () => Assert.NotEmpty(page.FindAll("input[name=Identifier_0]")));
         int count = app.Store.Regulations.Count;
 
@@ -119,6 +120,8 @@ public class RegulationsTests
 
         await EventuallyAsync(page, () => Assert.Contains("Validation Errors", dialogs));
         Assert.Contains("Regulation name is required", page.Markup);
+        // The dialog's message is HTML and shows as a list.
+        dialogHost.WaitForAssertion(() => Assert.Contains("Regulation name is required", dialogHost.FindAll(".rz-dialog-content li").Select(li => li.TextContent)));
         Assert.Equal(count, app.Store.Regulations.Count);
     }
 

@@ -76,6 +76,7 @@ public sealed class TestApp : BunitContext
         Services.AddScoped<SecurityService>();
         Services.AddScoped<AuthenticationStateProvider, AuthStateProvider>();
         Services.AddRadzenComponents();
+        Services.AddScoped<DialogService, MarkupDialogService>();
         Services.AddScoped<BearerTokenLifecycleManager>();
 
         Services.GetRequiredService<SpinnerService>().OnShow += () => RequestCount++;

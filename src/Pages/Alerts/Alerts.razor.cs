@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Components;
 using Radzen;
 using Radzen.Blazor;
 using ControlledGoods.App.Contracts;
+using ControlledGoods.App.DataUtils;
 using ControlledGoods.App.Models;
 using ControlledGoods.App.ViewModels;
 
@@ -72,9 +73,10 @@ namespace ControlledGoods.App.Pages.Alerts
 			if (AlertsService != null)
 			{
 				// Filter, order, skip and top come from the grid, so paging and sorting happen in
-				// the service; TotalCount drives the pager.
+				// the service; TotalCount drives the pager. The grid calls this only once rendered,
+				// so Grid is set.
 				int load = ++_loadCount;
-				AlertGridViewModel gridResult = await AlertsService.GetAllAlertsAsync(args.Filter, args.OrderBy, args.Skip, args.Top);
+				AlertGridViewModel gridResult = await AlertsService.GetAllAlertsAsync(Grid!.FilterWithoutEmptySelections(), args.OrderBy, args.Skip, args.Top);
 				// Loads overlap (Clear, for one, starts several); only the last one started has the
 				// current filters, so an answer that comes after it is dropped.
 				if (load != _loadCount)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using ControlledGoods.App.Contracts;
+using ControlledGoods.App.DataUtils;
 using ControlledGoods.App.ViewModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
@@ -152,7 +153,7 @@ namespace ControlledGoods.App.Pages.Audits
             if (AuditDataService != null)
             {
                 var auditGridVM = await AuditDataService.GetAuditsAsync(
-                    args.Filter, args.OrderBy, args.Skip, args.Top);
+                    Grid.FilterWithoutEmptySelections(), args.OrderBy, args.Skip, args.Top);
 
                 _audits = auditGridVM.Audits;
                 // Count drives the pager, so it must be the total number of matching audits, not
