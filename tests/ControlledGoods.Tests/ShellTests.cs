@@ -76,8 +76,8 @@ public class SignInTests
     public async Task TokenExpiry_SignsOut_AndShowsTheSessionExpiredNoticeOverTheLoginPage()
     {
         await using var app = new TestApp();
-        // What the stand-in issues when its tokens last six seconds.
-        var tokens = new TokenService(new ConfigurationBuilder().AddInMemoryCollection([new("Jwt:LifetimeMinutes", "0.1")]).Build());
+        // What the stand-in issues when its tokens last twelve seconds.
+        var tokens = new TokenService(new ConfigurationBuilder().AddInMemoryCollection([new("Jwt:LifetimeMinutes", "0.2")]).Build());
         app.LocalStorage["access_token"] = tokens.Issue(app.Store.Users.Single(u => u.LoginName == "reader"));
         var navigation = app.Services.GetRequiredService<BunitNavigationManager>();
 
