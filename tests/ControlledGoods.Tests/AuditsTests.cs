@@ -68,8 +68,11 @@ public class AuditsTests
 
         // The page loads three times (the dropdowns' lists and the grid twice); an answer still on
         // its way when the filter changes would overwrite the filtered rows.
-        page.WaitForAssertion(() => Assert.Equal(3, Volatile.Read(ref answered)));
-        Assert.Equal(5, page.FindAll("button").Count(b => b.TextContent.Trim() == "Review"));
+        page.WaitForAssertion(() =>
+        {
+            Assert.Equal(3, Volatile.Read(ref answered));
+            Assert.Equal(5, page.FindAll("button").Count(b => b.TextContent.Trim() == "Review"));
+        });
         page.Instance.SelectedAuditItemTypes = ["Alert Submission"];
         page.Render();
         page.WaitForAssertion(() => Assert.Single(page.FindAll("tr.rz-data-row")));
