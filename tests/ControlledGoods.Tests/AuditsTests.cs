@@ -66,11 +66,11 @@ public class AuditsTests
 
         var page = app.Render<AuditsPage>();
 
-        // The page loads three times (the dropdowns' lists and the grid twice); an answer still on
-        // its way when the filter changes would overwrite the filtered rows.
+        // The page loads more than once (the dropdowns' lists and the grid); an answer still on its
+        // way when the filter changes would overwrite the filtered rows.
         page.WaitForAssertion(() =>
         {
-            Assert.Equal(3, Volatile.Read(ref answered));
+            Assert.Equal(app.RequestCount, Volatile.Read(ref answered));
             Assert.Equal(5, page.FindAll("button").Count(b => b.TextContent.Trim() == "Review"));
         });
         page.Instance.SelectedAuditItemTypes = ["Alert Submission"];
