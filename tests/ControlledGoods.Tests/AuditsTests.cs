@@ -47,9 +47,9 @@ public class AuditsTests
     private static async Task<IRenderedComponent<AuditPage>> AuditorRowAsync(TestApp app, string action, string remarks)
     {
         var page = await OpenAuditAsync(app, "auditor", 1);
-        page.WaitForAssertion(() => Assert.NotNull(page.FindComponent<AuditorActionGrid>().Instance.ErrorTypes));
         await Choose(page, action);
         await ClickButton(page, "Add");
+        page.WaitForElement("li[aria-label='Spelling']");
         await Choose(page, "Good Text");
         await Choose(page, "Spelling");
         await Enter(page, "AuditorRemarks", 0, remarks);
@@ -180,9 +180,9 @@ public class AuditsTests
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
         var page = await OpenAuditAsync(app, "auditor", 1);
-        page.WaitForAssertion(() => Assert.NotNull(page.FindComponent<AuditorActionGrid>().Instance.ErrorTypes));
         await Choose(page, "Corrections Needed");
         await ClickButton(page, "Add");
+        page.WaitForElement("li[aria-label='Spelling']");
 
         await ClickButton(page, "Submit");
 
@@ -253,8 +253,8 @@ public class AuditsTests
         var page = await OpenAuditAsync(app, "auditor", 3);
 
         var history = page.FindComponent<AuditItemHistory>();
-        history.WaitForAssertion(() => Assert.Single(history.Instance.Items));
-        var row = history.Find("tbody tr").TextContent;
+        var row = "";
+        history.WaitForAssertion(() => row = Assert.Single(history.FindAll("tbody tr.rz-data-row")).TextContent);
         foreach (var text in new[] { "Corrections Needed", "Good Text Reference", "Formatting", "Reference should use a lower-case section.",
             "02/21/2025", "Auditor, Otto", "Checked against the source; section is correct.", "02/24/2025", "Researcher, Rosa" })
         {

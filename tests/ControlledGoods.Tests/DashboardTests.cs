@@ -16,7 +16,7 @@ public class DashboardTests
 
         var page = app.Render<Index>();
 
-        page.WaitForAssertion(() => Assert.NotNull(page.Instance.AuditCount));
+        page.WaitForAssertion(() => Assert.Equal(page.Instance.AuditCount, page.FindAll("h4").Last().TextContent));
         Assert.Equal(store.Regulations.Count(r => r.IsActive && !r.IsDeleted).ToString(), page.Instance.ActiveRegulationCount);
         Assert.Equal(store.Goods.Count(g => !g.IsDeleted).ToString(), page.Instance.GoodCount);
         Assert.Equal(store.Alerts.Count(a => !a.IsDeleted && !a.IsReviewed).ToString(), page.Instance.AlertCount);
@@ -32,7 +32,7 @@ public class DashboardTests
 
         var page = app.Render<Users>();
 
-        page.WaitForAssertion(() => Assert.Equal(app.Store.Users.Count, page.Instance.AllUsers?.Count));
+        page.WaitForAssertion(() => Assert.Equal(app.Store.Users.Count, page.FindAll("tr.rz-data-row").Count));
         foreach (var user in app.Store.Users)
         {
             Assert.Contains(user.LoginName, page.Markup);

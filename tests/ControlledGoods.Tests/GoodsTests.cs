@@ -21,7 +21,7 @@ public class GoodsTests
         var dialogs = app.Render<RadzenDialog>();
         app.Services.GetRequiredService<NavigationManager>().NavigateTo(uri);
         var page = app.Render<GoodDetails>(p => p.Add(parameter, id));
-        page.WaitForAssertion(() => Assert.NotNull(page.Instance.IdentificationTypes), TimeSpan.FromSeconds(5));
+        page.WaitForAssertion(() => Assert.NotEmpty(page.FindComponent<RadzenDropDown<RegulationCategoryViewModel>>().FindAll("li")), TimeSpan.FromSeconds(5));
         return (page, dialogs);
     }
 
@@ -103,7 +103,7 @@ public class GoodsTests
         var dialogs = app.Render<RadzenDialog>();
         var popup = app.Render<RegulationPopup>();
         var dropDown = popup.FindComponent<RadzenDropDown<short>>();
-        popup.WaitForAssertion(() => Assert.Equal(["Dual-Use Goods Regulation", "Military Goods List"], popup.Instance.Regulations.Select(r => r.Name)));
+        popup.WaitForAssertion(() => Assert.Equal(["Dual-Use Goods Regulation", "Military Goods List"], dropDown.FindAll("li").Select(li => li.TextContent.Trim())));
 
         popup.FindAll("button").Single(b => b.TextContent.Trim() == "Continue").Click();
         await AnswerAsync(app, dialogs, "Regulation is required");
