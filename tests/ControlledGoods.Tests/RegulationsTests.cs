@@ -13,6 +13,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Radzen;
 using Radzen.Blazor;
 using Xunit;
+using static ControlledGoods.Tests.TestApp;
 
 namespace ControlledGoods.Tests;
 
@@ -41,21 +42,7 @@ public class RegulationsTests
     private static Task CloseDialogAsync<T>(TestApp app, IRenderedComponent<T> page, object? result = null) where T : class, IComponent
         => page.InvokeAsync(() => app.Services.GetRequiredService<DialogService>().Close(result));
 
-    /// <summary>
-    /// Polls the assertion on the renderer's thread: a dialog or a navigation renders nothing that
-    /// WaitForAssertion would wake on.
-    /// </summary>
-    private static async Task EventuallyAsync<T>(IRenderedComponent<T> page, Action assertion) where T : class, IComponent
-    {
-        for (var end = DateTime.UtcNow + Wait; ; await Task.Delay(20))
-        {
-            try { await page.InvokeAsync(assertion); return; }
-            catch (Xunit.Sdk.XunitException) when (DateTime.UtcNow < end) { }
-        }
-    }
-
     private const string AllColumns = "RegulationName,RegulationAbbreviation,SourceUrl,Description";
-    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
     private static string Uri(TestApp app) => app.Services.GetRequiredService<NavigationManager>().Uri;
 

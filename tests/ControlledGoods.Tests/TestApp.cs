@@ -8,6 +8,7 @@ using ControlledGoods.App.Services;
 using ControlledGoods.App.Services.Auth;
 using ControlledGoods.App.Services.Spinner;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.TestHost;
@@ -103,6 +104,19 @@ public sealed class TestApp : BunitContext
         var payload = new JwtPayload { { "sub", sub }, { "exp", new DateTimeOffset(expiresUtc).ToUnixTimeSeconds() },
             { "user", new Dictionary<string, object> { { "first_name", sub } } }, { "perms", new[] { "CTRLGOODS_READONLY_PERM" } } };
         return new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(new JwtHeader(), payload));
+    }
+
+    /// <summary>
+    /// Polls the assertion on the renderer's thread: a dialog or a navigation renders nothing that
+    /// WaitForAssertion would wake on.
+    /// </summary>
+    public static async Task EventuallyAsync<T>(IRenderedComponent<T> page, Action assertion) where T : class, IComponent
+    {
+        for (var end = DateTime.UtcNow + TimeSpan.FromSeconds(10); ; await Task.Delay(20))
+        {
+            try { await page.InvokeAsync(assertion); return; }
+            catch (Xunit.Sdk.XunitException) when (DateTime.UtcNow < end) { }
+        }
     }
 
     protected override void Dispose(bool disposing)
