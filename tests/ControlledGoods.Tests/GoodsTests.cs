@@ -35,6 +35,10 @@ public class GoodsTests
 
     private static string Uri(TestApp app) => app.Services.GetRequiredService<NavigationManager>().Uri;
 
+    /// <summary>Waits for the page to finish its last calls and go back to the list.</summary>
+    private static Task LeftForTheListAsync(TestApp app, IRenderedComponent<GoodDetails> page)
+        => EventuallyAsync(page, () => Assert.EndsWith("/Goods", Uri(app)));
+
     /// <summary>One page of the goods list as the list page asks for it with the given filters.</summary>
     private static async Task<(List<GoodGridViewModel> Goods, int Count)> ListAsync(TestApp app, GoodsPage.SelectedFilters filters,
         bool? isDeleted = null, string orderBy = "GoodTextReference ASC", int top = 10, int skip = 0)
@@ -131,7 +135,7 @@ public class GoodsTests
         var submit = page.InvokeAsync(() => page.Find("form").Submit());
         await AnswerAsync(app, dialogs, "Good was saved successfully.");
         await submit;
-        await EventuallyAsync(page, () => Assert.EndsWith("/Goods", Uri(app)));
+        await LeftForTheListAsync(app, page);
 
         var saved = app.Store.Goods.Single(g => g.GoodText == "Quantum computers.");
         Assert.Equal(("4.Q", "4", "Q", (short)2, (int?)null), (saved.GoodTextReference, saved.GoodTextReferenceAnnex, saved.GoodTextReferenceSection, saved.RegulationCategoryId, saved.ParentGoodId));
@@ -208,7 +212,7 @@ public class GoodsTests
         var submit = page.InvokeAsync(() => page.Find("form").Submit());
         await AnswerAsync(app, dialogs, "Good was saved successfully.");
         await submit;
-        await EventuallyAsync(page, () => Assert.EndsWith("/Goods", Uri(app)));
+        await LeftForTheListAsync(app, page);
 
         Assert.Equal(("Checked against the 2025 list.", "3.A.1"), (stored.Notes, stored.GoodTextReference));
         Assert.Equal("3.A.1.a", app.Store.Goods.Single(g => g.GoodId == 3).GoodTextReference);
@@ -266,7 +270,7 @@ public class GoodsTests
         Assert.Equal(0, await client.LockGoodAsync(2));
         app.Services.GetRequiredService<NavigationManager>().NavigateTo("editgood/2");
         var page = app.Render<GoodDetails>(p => p.Add(x => x.Id, 2));
-        await EventuallyAsync(page, () => Assert.EndsWith("/Goods", Uri(app)));
+        await LeftForTheListAsync(app, page);
 
         Assert.Equal([2, 40000], (await ListAsync(app, new(), orderBy: "GoodId asc")).Goods.Where(g => g.IsLocked).Select(g => g.GoodId));
         await app.SignInAsync("researcher");
@@ -302,7 +306,7 @@ public class GoodsTests
         await AnswerAsync(app, dialogs, "will delete [ 3 ] related child good records", true);
         await AnswerAsync(app, dialogs, "Good 1 and [3] related child good records was successfully deleted.");
         await delete;
-        await EventuallyAsync(page, () => Assert.EndsWith("/Goods", Uri(app)));
+        await LeftForTheListAsync(app, page);
 
         Assert.Equal([1, 2, 3, 4, 7], app.Store.Goods.Where(g => g.IsDeleted).Select(g => g.GoodId));
         Assert.Empty(app.Store.Goods.Single(g => g.GoodId == 1).GoodLocks);
