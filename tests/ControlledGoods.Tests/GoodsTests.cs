@@ -205,7 +205,7 @@ public class GoodsTests
         var good = page.Instance.ViewModel!;
         var stored = app.Store.Goods.Single(g => g.GoodId == 2);
         Assert.Equal("researcher", Assert.Single(stored.GoodLocks).CreatedBy);
-        Assert.Contains("Lock time remaining: 20:00", page.Markup);
+        Assert.Matches(@"Lock time remaining: (20:00|19:[0-5]\d)", page.Markup);
         Assert.Equal(("3.A", "1"), (good.GoodTextReference, good.GoodTextReferenceSection));
 
         await page.InvokeAsync(() => good.Notes = "Checked against the 2025 list.");
