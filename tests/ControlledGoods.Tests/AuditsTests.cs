@@ -44,13 +44,20 @@ public class AuditsTests
     private static Task Enter(IRenderedComponent<AuditPage> page, string name, int index, string text) =>
         page.InvokeAsync(() => page.FindAll($"textarea[name={name}]")[index].Change(text));
 
-    /// <summary>As the auditor on audit 1: chooses the action and adds one row with the given remarks.</summary>
-    private static async Task<IRenderedComponent<AuditPage>> AuditorRowAsync(TestApp app, string action, string remarks)
+    /// <summary>As the auditor on audit 1: chooses the action and adds one empty row.</summary>
+    private static async Task<IRenderedComponent<AuditPage>> EmptyAuditorRowAsync(TestApp app, string action)
     {
         var page = await OpenAuditAsync(app, "auditor", 1);
         await Choose(page, action);
         await ClickButton(page, "Add");
         page.WaitForElement("li[aria-label='Spelling']");
+        return page;
+    }
+
+    /// <summary>As the auditor on audit 1: chooses the action and adds one row with the given remarks.</summary>
+    private static async Task<IRenderedComponent<AuditPage>> AuditorRowAsync(TestApp app, string action, string remarks)
+    {
+        var page = await EmptyAuditorRowAsync(app, action);
         await Choose(page, "Good Text");
         await Choose(page, "Spelling");
         await Enter(page, "AuditorRemarks", 0, remarks);
@@ -181,10 +188,7 @@ public class AuditsTests
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
-        var page = await OpenAuditAsync(app, "auditor", 1);
-        await Choose(page, "Corrections Needed");
-        await ClickButton(page, "Add");
-        page.WaitForElement("li[aria-label='Spelling']");
+        var page = await EmptyAuditorRowAsync(app, "Corrections Needed");
 
         await ClickButton(page, "Submit");
 
