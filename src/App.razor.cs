@@ -14,7 +14,7 @@ namespace ControlledGoods.App
 	/// Root component that renders the router, the busy overlay and the notification host, and
 	/// wires service events to them.
 	/// </summary>
-	public class App : ComponentBase
+	public class App : ComponentBase, IDisposable
 	{
 		[Inject]
 		private NavigationManager NavigationManager { get; set; } = null!;

@@ -73,9 +73,9 @@ public class GoodLicense
         builder.AddComponentParameter(18, "FilterCaseSensitivity", FilterCaseSensitivity.CaseInsensitive);
         builder.AddComponentParameter(19, "AllowFiltering", true);
         builder.AddComponentParameter(20, "Value", ViewModel.LicenseIssuingAgencyId);
-        // Only the agency id is updated here. The type list follows on the next render through
-        // FilteredLicenseTypes; LicenseTypeId itself is left as it was.
-        builder.AddComponentParameter(21, "ValueChanged", EventCallback.Factory.Create<short>(this, value => ViewModel.LicenseIssuingAgencyId = value));
+        // A new agency clears the license type, which belonged to the old one. The type list follows
+        // on the next render through FilteredLicenseTypes.
+        builder.AddComponentParameter(21, "ValueChanged", EventCallback.Factory.Create<short>(this, value => { ViewModel.LicenseIssuingAgencyId = value; ViewModel.LicenseTypeId = 0; }));
         builder.AddComponentParameter(22, "ValueExpression", (Expression<Func<short>>)(() => ViewModel.LicenseIssuingAgencyId));
         builder.CloseComponent();
         builder.AddMarkupContent(23, "\r\n            ");

@@ -64,7 +64,8 @@ namespace ControlledGoods.App.Components
             {
                 _timer?.Stop();
                 _timer?.Dispose();
-                TimerExpiredEvent.InvokeAsync();
+                // The parent's handler re-renders it, which also has to go through InvokeAsync.
+                _ = InvokeAsync(() => TimerExpiredEvent.InvokeAsync());
             }
         } 
 

@@ -53,6 +53,7 @@ namespace ControlledGoods.App.Components
             builder.AddComponentParameter(9, "Value", ViewModel.NameAlias);
             builder.AddComponentParameter(10, "ValueChanged", EventCallback.Factory.Create<string>(this, value => ViewModel.NameAlias = value));
             builder.AddComponentParameter(11, "ValueExpression", (Expression<Func<string>>)(() => ViewModel.NameAlias));
+            builder.AddComponentParameter(35, "Disabled", IsReadOnly);
             builder.CloseComponent();
 
             builder.OpenComponent<RadzenCustomValidator>(12);
@@ -88,6 +89,7 @@ namespace ControlledGoods.App.Components
             builder.AddComponentParameter(28, "Value", (object)ViewModel.LanguageId);
             builder.AddComponentParameter(29, "ValueChanged", EventCallback.Factory.Create<short>(this, value => ViewModel.LanguageId = value));
             builder.AddComponentParameter(30, "ValueExpression", (Expression<Func<short>>)(() => ViewModel.LanguageId));
+            builder.AddComponentParameter(36, "Disabled", IsReadOnly);
             builder.CloseComponent();
 
             builder.OpenComponent<RadzenCustomValidator>(31);

@@ -57,6 +57,7 @@ namespace ControlledGoods.App.Components
             builder.AddComponentParameter(9, "Value", ViewModel.Identifier);
             builder.AddComponentParameter(10, "ValueChanged", EventCallback.Factory.Create<string>(this, value => ViewModel.Identifier = value));
             builder.AddComponentParameter(11, "ValueExpression", (Expression<Func<string>>)(() => ViewModel.Identifier));
+            builder.AddComponentParameter(31, "Disabled", IsReadOnly);
             builder.CloseComponent();
 
             builder.OpenComponent<RadzenCustomValidator>(12);
@@ -84,6 +85,7 @@ namespace ControlledGoods.App.Components
             builder.AddComponentParameter(24, "Value", ViewModel.Name);
             builder.AddComponentParameter(25, "ValueChanged", EventCallback.Factory.Create<string>(this, value => ViewModel.Name = value));
             builder.AddComponentParameter(26, "ValueExpression", (Expression<Func<string>>)(() => ViewModel.Name));
+            builder.AddComponentParameter(32, "Disabled", IsReadOnly);
             builder.CloseComponent();
 
             builder.OpenComponent<RadzenCustomValidator>(27);

@@ -143,11 +143,11 @@ public class ResearcherActionGrid : ComponentBase
 
         // Save the researcher remarks for the current action items. Update the audit status type id to 3 (Open - Final 
         // Audit Review) and then navigate back to the Audit Pages/Audits index page.
-        if (await AuditActionDataService.UpdateAuditActionResearcherRemarksAsync(Actions))
+        if (await AuditActionDataService.UpdateAuditActionResearcherRemarksAsync(Actions)
+            && await AuditDataService.UpdateAuditStatusTypeIdAsync(AuditViewModel.AuditId, 3))
         {
-            // The status is updated only after the remarks save reports success, and its own
-            // result is not checked, so the success alert appears even if this call fails.
-            await AuditDataService.UpdateAuditStatusTypeIdAsync(AuditViewModel.AuditId, 3);
+            // The status is updated only after the remarks save reports success, and the success
+            // alert appears only when both calls succeed.
             await DialogService.Alert("The Audit Item has been successfully submitted and the status updated to Open - Final Audit Review.", "Item Saved");
             // Navigation happens only on success; on failure the user stays on the grid with their
             // edits intact.

@@ -103,8 +103,8 @@ public class AuditActionDataService(IClient client, AuthenticationStateProvider 
     }
 
     /// <summary>
-    /// An anonymous or unknown user gives a null id, which matches a null researcherUserId, so two
-    /// nulls count as a match.
+    /// An anonymous or unknown user gives a null id, which is no audit's researcher, even where the
+    /// audit has none.
     /// </summary>
     public async Task<bool> IsUserResearcher(int? researcherUserId)
     {
@@ -114,7 +114,7 @@ public class AuditActionDataService(IClient client, AuthenticationStateProvider 
         var users = await _client.GetAllUsersAsync();
         var userAuditeeId = users.SingleOrDefault(u => u.LoginName == userName)?.UserId;
 
-        return researcherUserId == userAuditeeId;
+        return userAuditeeId != null && researcherUserId == userAuditeeId;
     }
 
     public async Task<bool> UpdateAuditActionResearcherRemarksAsync(List<AuditActionItemViewModel> actionItems)

@@ -60,7 +60,7 @@ namespace ControlledGoods.App.Services
                 if (DateTimeOffset.FromUnixTimeSeconds(long.Parse(expClaim.Value)) > DateTimeOffset.UtcNow)
                 {
                     // Parse claims from the JWT payload
-                    System.Text.Json.JsonDocument document = System.Text.Json.JsonDocument.Parse(jwt.Payload.SerializeToJson());
+                    using System.Text.Json.JsonDocument document = System.Text.Json.JsonDocument.Parse(jwt.Payload.SerializeToJson());
 
                     // Handle user payload being either a JSON string or object
                     System.Text.Json.JsonElement userElement = document.RootElement.GetProperty("user");

@@ -41,6 +41,9 @@ public class AuditsTests
     private static Task ClickButton(IRenderedComponent<AuditPage> page, string text) =>
         page.InvokeAsync(() => page.FindAll("button").First(b => b.QuerySelector(".rz-button-text")?.TextContent == text).Click());
 
+    private static Task ClickRowButton(IRenderedComponent<AuditPage> page, string icon) =>
+        page.InvokeAsync(() => page.FindAll("tbody tr.rz-data-row button").First(b => b.TextContent.Trim() == icon).Click());
+
     private static Task Enter(IRenderedComponent<AuditPage> page, string name, int index, string text) =>
         page.InvokeAsync(() => page.FindAll($"textarea[name={name}]")[index].Change(text));
 
@@ -168,17 +171,18 @@ public class AuditsTests
     }
 
     [Fact]
-    public async Task NoActionsRequired_ClosesTheAudit_AndStaysOnThePage()
+    public async Task NoActionsRequired_ClosesTheAudit_WithoutTheRowsAddedForAnotherAction_AndStaysOnThePage()
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
-        var page = await OpenAuditAsync(app, "auditor", 1);
+        var page = await AuditorRowAsync(app, "Corrections Needed", "Misspelt word.");
 
         await Choose(page, "No Actions Required");
         await ClickButton(page, "Submit");
 
         await EventuallyAsync(page, () => Assert.Equal(["Item Saved"], dialogs));
         Assert.Equal(5, app.Store.Audits[0].AuditStatusTypeId);
+        Assert.Empty(Assert.Single(app.Store.Audits[0].AuditActions).AuditActionItems);
         Assert.Equal("Closed - No Corrections Required", page.Instance.ViewModel!.DispositionStatus);
         Assert.Equal("/", Path(app));
     }
@@ -196,6 +200,25 @@ public class AuditsTests
         Assert.Contains("Auditor Remarks are required", page.Markup);
         Assert.Empty(app.Store.Audits[0].AuditActions);
         Assert.Equal(1, app.Store.Audits[0].AuditStatusTypeId);
+    }
+
+    [Fact]
+    public async Task DeletingTheRowBeingAdded_LeavesTheGrid_SoASavedRowCanStillBeEdited()
+    {
+        using var app = new TestApp();
+        var page = await EmptyAuditorRowAsync(app, "Corrections Needed");
+        await ClickRowButton(page, "delete");
+
+        await ClickButton(page, "Add");
+        page.WaitForElement("li[aria-label='Spelling']");
+        await Choose(page, "Good Text");
+        await Choose(page, "Spelling");
+        await Enter(page, "AuditorRemarks", 0, "Misspelt word.");
+        await ClickRowButton(page, "check");
+        page.WaitForAssertion(() => Assert.Empty(page.FindAll("textarea[name=AuditorRemarks]")));
+        await ClickRowButton(page, "edit");
+
+        page.WaitForAssertion(() => Assert.Equal("Misspelt word.", Assert.Single(page.FindAll("textarea[name=AuditorRemarks]")).GetAttribute("value") ?? page.Find("textarea[name=AuditorRemarks]").TextContent));
     }
 
     [Fact]
@@ -229,6 +252,24 @@ public class AuditsTests
         Assert.Equal(3, audit.AuditStatusTypeId);
         Assert.Equal(["Fixed 0.", "Fixed 1."], audit.AuditActions[0].AuditActionItems.Select(i => i.AuditeeRemarks));
         Assert.Equal(5, audit.AuditActions[0].AuditeeActionUserId);
+    }
+
+    [Fact]
+    public async Task ResearcherRemarks_WhoseStatusChangeFails_ShowAnError_AndStayOnThePage()
+    {
+        using var app = new TestApp();
+        var dialogs = AnswerDialogs(app);
+        app.Store.AuditStatusTypes.RemoveAll(s => s.AuditStatusTypeId == 3);
+        var page = await OpenAuditAsync(app, "analyst", 2);
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("textarea[name=ResearcherRemarks]").Count));
+        await Enter(page, "ResearcherRemarks", 0, "Fixed 0.");
+        await Enter(page, "ResearcherRemarks", 1, "Fixed 1.");
+
+        await ClickButton(page, "Submit");
+
+        await EventuallyAsync(page, () => Assert.Equal(["Error"], dialogs));
+        Assert.Equal("/", Path(app));
+        Assert.Equal(2, app.Store.Audits[1].AuditStatusTypeId);
     }
 
     [Theory]

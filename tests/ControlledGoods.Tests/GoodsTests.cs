@@ -236,17 +236,20 @@ public class GoodsTests
     }
 
     [Fact]
-    public async Task Edit_AfterPagingAChildList_StillSavesTheReferenceOnce()
+    public async Task Edit_AfterPagingTwoChildListsToTheSamePage_ShowsBoth_AndStillSavesTheReferenceOnce()
     {
         using var app = new TestApp();
         var stored = app.Store.Goods.Single(g => g.GoodId == 2);
         app.Store.Products.AddRange(Enumerable.Range(100, 12).Select(id => new ControlledGoods.Api.Product { ProductId = id, Name = $"Part {id}" }));
         stored.GoodProducts.AddRange(Enumerable.Range(100, 12).Select(id => new ControlledGoods.Api.GoodProduct { GoodProductId = id, ProductId = id }));
+        app.Store.Keywords.AddRange(Enumerable.Range(100, 12).Select(id => new ControlledGoods.Api.Keyword { KeywordId = id, Name = $"term {id}" }));
+        stored.GoodKeywords.AddRange(Enumerable.Range(100, 12).Select(id => new ControlledGoods.Api.GoodKeyword { GoodKeywordId = id, KeywordId = id }));
         await app.SignInAsync("researcher");
         var (page, dialogs) = RenderDetails(app, "editgood/2", p => p.Id, 2);
 
         await page.InvokeAsync(() => page.Instance.PageChanged(new PagerEventArgs { PageIndex = 1, Skip = 10, Top = 10 }, "Product"));
-        Assert.Equal(3, page.Instance.ViewModel!.GoodProducts.Count);
+        await page.InvokeAsync(() => page.Instance.PageChanged(new PagerEventArgs { PageIndex = 1, Skip = 10, Top = 10 }, "Keyword"));
+        Assert.Equal((3, 3), (page.Instance.ViewModel!.GoodProducts.Count, page.Instance.ViewModel.GoodKeywords.Count));
         Assert.Equal("3.A", page.Instance.ViewModel.GoodTextReference);
 
         var submit = page.InvokeAsync(() => page.Find("form").Submit());
@@ -254,6 +257,19 @@ public class GoodsTests
         await submit;
 
         Assert.Equal("3.A.1", stored.GoodTextReference);
+    }
+
+    [Fact]
+    public async Task Edit_ALicencesNewAgency_ClearsTheTypeOfTheOldOne()
+    {
+        using var app = new TestApp();
+        await app.SignInAsync("researcher");
+        var (page, _) = RenderDetails(app, "editgood/1", p => p.Id, 1);
+        var agency = page.FindComponents<RadzenDropDown<short>>().Single(d => d.Instance.Name == "Agency_0");
+
+        await page.InvokeAsync(() => agency.Instance.ValueChanged.InvokeAsync(2));
+
+        Assert.Equal((2, 0), (page.Instance.ViewModel!.GoodLicenses[0].LicenseIssuingAgencyId, page.Instance.ViewModel.GoodLicenses[0].LicenseTypeId));
     }
 
     [Fact]

@@ -113,6 +113,27 @@ public class RegulationsTests
     }
 
     [Fact]
+    public void AliasAndCategoryRows_UnderAReadOnlyCascade_AreDisabled()
+    {
+        using var app = new TestApp();
+        var category = new RegulationCategoryViewModel();
+        var form = app.Render<CascadingValue<bool>>(p => p.Add(x => x.Value, true).Add(x => x.ChildContent, b =>
+        {
+            b.OpenComponent<App.Components.RegulationAlias>(0);
+            b.AddComponentParameter(1, "ViewModel", new RegulationAliasViewModel());
+            b.AddComponentParameter(2, "Languages", new List<LanguageViewModel>());
+            b.CloseComponent();
+            b.OpenComponent<App.Components.RegulationCategory>(3);
+            b.AddComponentParameter(4, "ViewModel", category);
+            b.AddComponentParameter(5, "AllRegulationCategories", new List<RegulationCategoryViewModel> { category });
+            b.CloseComponent();
+        }));
+
+        Assert.Equal(3, form.FindAll("input[name=Alias_0], input[name=Identifier_0], input[name=Text_0]").Count(e => e.HasAttribute("disabled")));
+        Assert.Contains("rz-state-disabled", form.Find(".rz-dropdown").ClassList);
+    }
+
+    [Fact]
     public async Task Add_KeepsAtLeastOneCategoryRow()
     {
         using var app = new TestApp();

@@ -73,6 +73,25 @@ public class SignInTests
     }
 
     [Fact]
+    public async Task Routes_AdmitNoOneSignedOutToAnAlertsReview_AndAReaderToViewAGoodButNotToEditIt()
+    {
+        await using var app = new TestApp();
+        var navigation = app.Services.GetRequiredService<BunitNavigationManager>();
+        var shell = app.Render<AppRoot>();
+
+        await shell.InvokeAsync(() => navigation.NavigateTo("/alertreview/1/"));
+        shell.WaitForAssertion(() => Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath));
+
+        await app.SignInAsync("reader");
+        await shell.InvokeAsync(((ControlledGoods.App.Services.AuthStateProvider)app.Services.GetRequiredService<AuthenticationStateProvider>()).NotifyStateChanged);
+        await shell.InvokeAsync(() => navigation.NavigateTo("/editgood/1"));
+        await TestApp.EventuallyAsync(shell, () => Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath));
+        Assert.Empty(app.Store.Goods.Single(g => g.GoodId == 1).GoodLocks);
+        await shell.InvokeAsync(() => navigation.NavigateTo("/viewgood/1"));
+        shell.WaitForAssertion(() => Assert.Contains("Electronic systems, equipment and components.", shell.Markup), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
     public async Task TokenExpiry_SignsOut_AndShowsTheSessionExpiredNoticeOverTheLoginPage()
     {
         await using var app = new TestApp();

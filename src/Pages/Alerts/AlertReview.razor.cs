@@ -91,7 +91,7 @@ public class AlertReview : ComponentBase
 
             isLocked = (!isLocked);
             
-            isLockedBy = "Me";
+            isLockedBy = isLocked ? "Me" : String.Empty;
         }
     }
 

@@ -2,6 +2,7 @@ using AutoMapper;
 using ControlledGoods.App.Components;
 using ControlledGoods.App.Contracts;
 using ControlledGoods.App.ViewModels;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Radzen;
@@ -9,6 +10,8 @@ using Radzen.Blazor;
 
 namespace ControlledGoods.App.Pages.Alerts;
 
+// Opened from the alerts and from an alert's audit, so the roles of both pages are admitted.
+[Authorize(Roles = "CTRLGOODS_DATAENTRY_PERM,CTRLGOODS_READONLY_PERM,CTRLGOODS_BIZOPSANALYST_PERM,CTRLGOODS_AUDITOR_PERM,CTRLGOODS_REGULATIONADMIN_PERM")]
 [Route($"/alertreview/{{AlertId:int}}/")]
 public class AlertReviewer : ComponentBase
 {

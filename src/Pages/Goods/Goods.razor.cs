@@ -174,6 +174,7 @@ public class Goods : ComponentBase
         // example, page index 0 is recorded as 1, and initialization subtracts 1 again when
         // restoring.
         CurrentPageNumber = Grid.CurrentPage + 1;
+        SetGoodSearchParameters();
         UriHelper.NavigateTo($"addchildgood/{parentGoodId}");
     }
 
