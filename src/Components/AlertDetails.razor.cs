@@ -91,9 +91,9 @@ public partial class AlertDetails : ComponentBase
         {
             if (_pager is not null)
             {
-                // Rounds up, and at least one page: 250 lines at 100 per page gives 3, 200 lines
-                // gives 2.
-                int pageCount = Math.Max(1, (_pager!.Count + _pageSize - 1) / _pageSize);
+                // Integer division plus one: 250 lines at 100 per page gives 3, but 200 lines also
+                // gives 3, one more than the pages holding data.
+                int pageCount = _pager!.Count / _pageSize + 1;
 
                 if (pageNumber < 1)
                 {
