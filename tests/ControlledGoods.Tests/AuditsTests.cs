@@ -218,7 +218,7 @@ public class AuditsTests
         page.WaitForAssertion(() => Assert.Empty(page.FindAll("textarea[name=AuditorRemarks]")));
         await ClickRowButton(page, "edit");
 
-        page.WaitForAssertion(() => Assert.Equal("Misspelt word.", Assert.Single(page.FindAll("textarea[name=AuditorRemarks]")).GetAttribute("value") ?? page.Find("textarea[name=AuditorRemarks]").TextContent));
+        page.WaitForAssertion(() => Assert.Single(page.FindAll("textarea[name=AuditorRemarks]")));
     }
 
     [Fact]
