@@ -33,7 +33,6 @@ public partial class GoodDetails : ComponentBase
 
     private int _lockDurationSeconds;
     public PageMode? GoodPageMode;
-    private int _currentPageIndex;
     private readonly Dictionary<string, int> _currentPageIndexes = new();
     [Inject] public IOptions<PaginationParameters>? PaginationParameters { get; set; }
 
@@ -125,7 +124,7 @@ public partial class GoodDetails : ComponentBase
         // Reloading replaces ViewModel and every child list, so unsaved edits on the page are
         // discarded on a page change.
         await LoadGoodAndChildRecordsWithPagination(paginationParameters!);
-        _currentPageIndex = _currentPageIndexes[childCollection] = args.PageIndex;
+        _currentPageIndexes[childCollection] = args.PageIndex;
         StateHasChanged();
 
         // After the re-render the pager is moved back to the requested page, since a re-render can
@@ -133,16 +132,16 @@ public partial class GoodDetails : ComponentBase
         switch (childCollection)
         {
             case "Product":
-                await ProductsPager.GoToPage(_currentPageIndex);
+                await ProductsPager.GoToPage(args.PageIndex);
                 break;
             case "Keyword":
-                await KeywordsPager.GoToPage(_currentPageIndex);
+                await KeywordsPager.GoToPage(args.PageIndex);
                 break;
             case "Alias":
-                await AliasesPager.GoToPage(_currentPageIndex);
+                await AliasesPager.GoToPage(args.PageIndex);
                 break;
             case "SourceUrl":
-                await UrlsPager.GoToPage(_currentPageIndex);
+                await UrlsPager.GoToPage(args.PageIndex);
                 break;
         }
 
