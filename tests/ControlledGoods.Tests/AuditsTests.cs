@@ -47,13 +47,27 @@ public class AuditsTests
     private static Task Enter(IRenderedComponent<AuditPage> page, string name, int index, string text) =>
         page.InvokeAsync(() => page.FindAll($"textarea[name={name}]")[index].Change(text));
 
+    /// <summary>Adds an empty auditor row and waits for its error types.</summary>
+    private static async Task AddRowAsync(IRenderedComponent<AuditPage> page)
+    {
+        await ClickButton(page, "Add");
+        page.WaitForElement("li[aria-label='Spelling']");
+    }
+
+    /// <summary>Fills the auditor row being edited with a field, an error type and the remarks.</summary>
+    private static async Task FillRowAsync(IRenderedComponent<AuditPage> page, string remarks)
+    {
+        await Choose(page, "Good Text");
+        await Choose(page, "Spelling");
+        await Enter(page, "AuditorRemarks", 0, remarks);
+    }
+
     /// <summary>As the auditor on audit 1: chooses the action and adds one empty row.</summary>
     private static async Task<IRenderedComponent<AuditPage>> EmptyAuditorRowAsync(TestApp app, string action)
     {
         var page = await OpenAuditAsync(app, "auditor", 1);
         await Choose(page, action);
-        await ClickButton(page, "Add");
-        page.WaitForElement("li[aria-label='Spelling']");
+        await AddRowAsync(page);
         return page;
     }
 
@@ -61,9 +75,17 @@ public class AuditsTests
     private static async Task<IRenderedComponent<AuditPage>> AuditorRowAsync(TestApp app, string action, string remarks)
     {
         var page = await EmptyAuditorRowAsync(app, action);
-        await Choose(page, "Good Text");
-        await Choose(page, "Spelling");
-        await Enter(page, "AuditorRemarks", 0, remarks);
+        await FillRowAsync(page, remarks);
+        return page;
+    }
+
+    /// <summary>As the given user on audit 2, which waits on its researcher: enters the remarks of its two items.</summary>
+    private static async Task<IRenderedComponent<AuditPage>> ResearcherRemarksAsync(TestApp app, string login, string first, string second)
+    {
+        var page = await OpenAuditAsync(app, login, 2);
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("textarea[name=ResearcherRemarks]").Count));
+        await Enter(page, "ResearcherRemarks", 0, first);
+        await Enter(page, "ResearcherRemarks", 1, second);
         return page;
     }
 
@@ -209,11 +231,8 @@ public class AuditsTests
         var page = await EmptyAuditorRowAsync(app, "Corrections Needed");
         await ClickRowButton(page, "delete");
 
-        await ClickButton(page, "Add");
-        page.WaitForElement("li[aria-label='Spelling']");
-        await Choose(page, "Good Text");
-        await Choose(page, "Spelling");
-        await Enter(page, "AuditorRemarks", 0, "Misspelt word.");
+        await AddRowAsync(page);
+        await FillRowAsync(page, "Misspelt word.");
         await ClickRowButton(page, "check");
         page.WaitForAssertion(() => Assert.Empty(page.FindAll("textarea[name=AuditorRemarks]")));
         await ClickRowButton(page, "edit");
@@ -239,11 +258,8 @@ public class AuditsTests
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
-        var page = await OpenAuditAsync(app, "analyst", 2);
+        var page = await ResearcherRemarksAsync(app, "analyst", "Fixed 0.", "Fixed 1.");
 
-        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("textarea[name=ResearcherRemarks]").Count));
-        await Enter(page, "ResearcherRemarks", 0, "Fixed 0.");
-        await Enter(page, "ResearcherRemarks", 1, "Fixed 1.");
         await ClickButton(page, "Submit");
 
         await EventuallyAsync(page, () => Assert.Equal("/Audits", Path(app)));
@@ -260,10 +276,7 @@ public class AuditsTests
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
         app.Store.AuditStatusTypes.RemoveAll(s => s.AuditStatusTypeId == 3);
-        var page = await OpenAuditAsync(app, "analyst", 2);
-        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("textarea[name=ResearcherRemarks]").Count));
-        await Enter(page, "ResearcherRemarks", 0, "Fixed 0.");
-        await Enter(page, "ResearcherRemarks", 1, "Fixed 1.");
+        var page = await ResearcherRemarksAsync(app, "analyst", "Fixed 0.", "Fixed 1.");
 
         await ClickButton(page, "Submit");
 
@@ -279,10 +292,7 @@ public class AuditsTests
     {
         using var app = new TestApp();
         var dialogs = AnswerDialogs(app);
-        var page = await OpenAuditAsync(app, login, 2);
-        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("textarea[name=ResearcherRemarks]").Count));
-        await Enter(page, "ResearcherRemarks", 0, remarks);
-        await Enter(page, "ResearcherRemarks", 1, remarks);
+        var page = await ResearcherRemarksAsync(app, login, remarks, remarks);
 
         await ClickButton(page, "Submit");
 

@@ -80,7 +80,7 @@ public class SignInTests
         var shell = app.Render<AppRoot>();
 
         await shell.InvokeAsync(() => navigation.NavigateTo("/alertreview/1/"));
-        shell.WaitForAssertion(() => Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath));
+        await TestApp.EventuallyAsync(shell, () => Assert.Equal("/login", new Uri(navigation.Uri).AbsolutePath));
 
         await app.SignInAsync("reader");
         await shell.InvokeAsync(((ControlledGoods.App.Services.AuthStateProvider)app.Services.GetRequiredService<AuthenticationStateProvider>()).NotifyStateChanged);
