@@ -33,6 +33,6 @@ public interface IAlertsService
     /// <summary>
     /// Sets or clears the lock on an alert's content; returns whether the update succeeded.
     /// </summary>
-    Task<bool> UpdateLock(AlertLockDTO lockContent);
+    Task<bool> UpdateLock(AlertLockDTO alertLock);
     Task<AlertViewModel?> GetAlert(int id);
 }

@@ -69,9 +69,9 @@ public interface IGoodDataService
     /// <summary>
     /// Asynchronously retrieves the number of goods associated with the given Good id.
     /// </summary>
-    /// <param name="ParentGoodId">The Parent Good Id.</param>
+    /// <param name="parentGoodId">The Parent Good Id.</param>
     /// <returns>System.Task.Int.</returns>
-    Task<int> GetAllChildGoodsAsync(int ParentGoodId);
+    Task<int> GetChildGoodsCountAsync(int parentGoodId);
 
     /// <summary>
     /// Asynchronously retrieves a GoodViewModel instance with paged records (Product, Keyword, Alias and ImageReference).

@@ -12,6 +12,6 @@ public interface IGoodSearchService
     /// <summary>
     /// Stores the regulation, search text, columns, deletion status and page number together.
     /// </summary>
-    void SetSearchParameters(short regulationId, string searchFor, List<string> searchColumns, Goods.DeletionStatusEnum selectedDeletionStatus, int PageNumber);
+    void SetSearchParameters(short regulationId, string searchFor, List<string> searchColumns, Goods.DeletionStatusEnum selectedDeletionStatus, int pageNumber);
     void ResetParameters();
 }

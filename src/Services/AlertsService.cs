@@ -19,16 +19,16 @@ public class AlertsService(IClient client, IMapper mapper) : BaseDataService(cli
     {
         // Filter, order, skip and take go to the client unchanged, so paging and sorting are done
         // there and not in this service.
-        var items = await _client.GetAllAlertsAsync(filter, order, skip, take);
+        var result = await _client.GetAllAlertsAsync(filter, order, skip, take);
 
         // Only the alerts themselves are mapped; the total count is copied as is, because it
         // counts every match and not just the page returned.
-        var alertViewModels = _mapper.Map<ICollection<AlertViewModel>>(items.Alerts);
+        var alertViewModels = _mapper.Map<ICollection<AlertViewModel>>(result.Alerts);
 
         var gridViewModel = new AlertGridViewModel()
         {
             Alerts = alertViewModels.ToList(),
-            TotalCount = items.TotalCount
+            TotalCount = result.TotalCount
         };
         return gridViewModel;
     }

@@ -20,18 +20,18 @@ public class AuditDataService(IClient client, IMapper mapper, AuthenticationStat
         
         // Takes the action with the latest auditor date; MaxBy returns null when there are no
         // actions, which leaves the auditor empty and LastUpdated null.
-        var recentAudit = audit.AuditActions.MaxBy(a => a.AuditorActionDate);
+        var recentAuditAction = audit.AuditActions.MaxBy(a => a.AuditorActionDate);
 
         var auditorName = string.Empty;
         DateTime? auditDate = null;
 
-        if (recentAudit != null)
+        if (recentAuditAction != null)
         {
-            var auditor = recentAudit.AuditorActionUser;
+            var auditor = recentAuditAction.AuditorActionUser;
             // Names use "Last, First" here, matching the history grid but not
             // GetMostRecentAuditActionAsync.
             auditorName = auditor.LastName + ", " + auditor.FirstName;
-            auditDate = recentAudit.AuditorActionDate;
+            auditDate = recentAuditAction.AuditorActionDate;
         }
 
         AuditViewModel viewModel = new()
@@ -104,16 +104,16 @@ public class AuditDataService(IClient client, IMapper mapper, AuthenticationStat
 
             // Picks the most recent auditor action for each audit on its own; with no actions the
             // auditor stays empty and the date null.
-            var recentAudit = auditDto.AuditActions.MaxBy(a => a.AuditorActionDate);
+            var recentAuditAction = auditDto.AuditActions.MaxBy(a => a.AuditorActionDate);
 
             var auditorName = string.Empty;
-            DateTime? createdDate = null;
+            DateTime? auditDate = null;
 
-            if (recentAudit != null)
+            if (recentAuditAction != null)
             {
-                var auditor = recentAudit.AuditorActionUser;
+                var auditor = recentAuditAction.AuditorActionUser;
                 auditorName = auditor.LastName + ", " + auditor.FirstName;
-                createdDate = recentAudit.AuditorActionDate;
+                auditDate = recentAuditAction.AuditorActionDate;
             }
 
             // The auth state is read again on every loop pass even though it does not change
@@ -124,7 +124,7 @@ public class AuditDataService(IClient client, IMapper mapper, AuthenticationStat
             AuditViewModel viewModel = new()
             {
                 AuditId = auditDto.AuditId,
-                LastUpdated = createdDate?.ToLocalTime(),
+                LastUpdated = auditDate?.ToLocalTime(),
                 ResearcherId = auditDto.EntityAuditeeUserId,
                 Researcher = auditDto.EntityAuditeeUser.LastName + ", " + auditDto.EntityAuditeeUser.FirstName,
                 Auditor = auditorName,
@@ -151,9 +151,7 @@ public class AuditDataService(IClient client, IMapper mapper, AuthenticationStat
     {
         // The client result code is returned without interpretation; its values are set by the
         // client.
-        var resultCode = await _client.LockAuditAsync(auditId);
-
-        return resultCode;
+        return await _client.LockAuditAsync(auditId);
     }
 
     public async Task<bool> UnlockAuditAsync(int auditId)

@@ -100,14 +100,14 @@ namespace ControlledGoods.App.Services
                     }
                     else
                     {
-                        foreach (Claim cl in perms)
+                        foreach (Claim perm in perms)
                         {
-                            if (!string.IsNullOrEmpty(cl.Value))
+                            if (!string.IsNullOrEmpty(perm.Value))
                             {
                                 // Each non-empty permission becomes a role claim. The identity is
                                 // rebuilt with the same authentication type, so it stays
                                 // authenticated.
-                                identity = new ClaimsIdentity([.. identity.Claims, new Claim(ClaimTypes.Role, cl.Value)], identity.AuthenticationType);
+                                identity = new ClaimsIdentity([.. identity.Claims, new Claim(ClaimTypes.Role, perm.Value)], identity.AuthenticationType);
                             }
                         }
                     }

@@ -73,12 +73,12 @@ namespace ControlledGoods.App.Services
             
             GoodViewModel goodVm = _mapper.Map<GoodViewModel>(swaggerResponse.Result.GoodVm);
             // Copies the per-child-list record counts so the caller can page each list.
-            Dictionary<string, int> childEntitiesRecords = swaggerResponse.Result.ChildEntityRecordCounts.ToDictionary(
+            Dictionary<string, int> childRecordCounts = swaggerResponse.Result.ChildEntityRecordCounts.ToDictionary(
                 entry => entry.Key,  // Key is already a string
                 entry => entry.Value // Value is already an int
-            ); ;
+            );
 
-            return (goodVm, childEntitiesRecords);
+            return (goodVm, childRecordCounts);
         }
 
         public async Task<GoodViewModel> GetGoodAsync(int id)
@@ -142,7 +142,7 @@ namespace ControlledGoods.App.Services
                 return false;
             }
         }
-        public async Task<int> GetAllChildGoodsAsync(int id)
+        public async Task<int> GetChildGoodsCountAsync(int id)
         {
             return await _client.GetChildGoodsCountAsync(id);
         }

@@ -23,9 +23,9 @@ namespace ControlledGoods.App.Services
 
         public async Task<List<IdentificationTypeViewModel>> GetIdentificationTypesAsync()
         {
-            var encyptionTypes = await _client.GetIdentificationTypesAsync();
+            var identificationTypes = await _client.GetIdentificationTypesAsync();
             // Mapped as a collection, then copied to a List to match the interface.
-            return _mapper.Map<ICollection<IdentificationTypeViewModel>>(encyptionTypes).ToList();
+            return _mapper.Map<ICollection<IdentificationTypeViewModel>>(identificationTypes).ToList();
         }
     }
 }

@@ -64,9 +64,9 @@ namespace ControlledGoods.App.Services
             // injected one, so any extra configuration on the injected mapper does not apply here.
             var config = new MapperConfiguration(cfg => cfg.AddProfile<Mappings>());
 
-            var _localMapper = config.CreateMapper();
+            var localMapper = config.CreateMapper();
 
-            var regulationsVm = _localMapper.Map<ICollection<RegulationViewModel>>(regulationsDto);
+            var regulationsVm = localMapper.Map<ICollection<RegulationViewModel>>(regulationsDto);
 
             var authState = await _authStateProvider.GetAuthenticationStateAsync();
             var userName = authState.User.Identity?.Name;
@@ -89,9 +89,7 @@ namespace ControlledGoods.App.Services
         
         public async Task<RegulationTileDataVm> GetRegulationTileDataAsync()
         {
-            var result = await _client.GetRegulationTileDataAsync();
-
-            return result;
+            return await _client.GetRegulationTileDataAsync();
         }
 
         /// <summary>

@@ -490,7 +490,7 @@ public partial class GoodDetails : ComponentBase
         {
             // The count is taken before the confirm dialog so the user sees how many child goods
             // the delete cascades to.
-            var childGoodCount = await GoodDataService.GetAllChildGoodsAsync(ViewModel.GoodId);
+            var childGoodCount = await GoodDataService.GetChildGoodsCountAsync(ViewModel.GoodId);
 
             var confirmResult = await DialogService.Confirm("Deleting this good will delete [ " + childGoodCount + " ] related child good records. Are you sure you want to delete this good and the child goods?", "Delete Good");
             if (confirmResult == true)
@@ -625,7 +625,7 @@ public partial class GoodDetails : ComponentBase
                                 {
                                     // will change Good Reference numbers depending of its child records,
                                     // so alert the user
-                                    var childGoodCount = await GoodDataService.GetAllChildGoodsAsync(ViewModel.GoodId) + 1;
+                                    var childGoodCount = await GoodDataService.GetChildGoodsCountAsync(ViewModel.GoodId) + 1;
                                     var confirmResult = await DialogService.Confirm("Saving the update to the Good Text Reference will change [ " + childGoodCount + " ] Goods reference numbers to be updated, do you want to proceed?", "Good Text Reference Alert!");
                                     if (confirmResult == true)
                                     {
