@@ -169,7 +169,7 @@ public partial class AddRegulation : ComponentBase
     {      
         IsUiDropdown = (bool)value!;
     }
-    public void OnChangeisActive(bool? value, string name)
+    public void OnChangeIsActive(bool? value, string name)
     {
         ViewModel.IsActive = (bool)value!;
     }
