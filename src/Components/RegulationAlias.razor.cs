@@ -85,8 +85,7 @@ namespace ControlledGoods.App.Components
             builder.AddComponentParameter(25, "class", "w-100 d-block");
             builder.AddComponentParameter(26, "Name", languageName);
             builder.AddComponentParameter(27, "AllowFiltering", true);
-            // The short value is boxed because the parameter is added as an object.
-            builder.AddComponentParameter(28, "Value", (object)ViewModel.LanguageId);
+            builder.AddComponentParameter(28, "Value", ViewModel.LanguageId);
             builder.AddComponentParameter(29, "ValueChanged", EventCallback.Factory.Create<short>(this, value => ViewModel.LanguageId = value));
             builder.AddComponentParameter(30, "ValueExpression", (Expression<Func<short>>)(() => ViewModel.LanguageId));
             builder.AddComponentParameter(36, "Disabled", IsReadOnly);

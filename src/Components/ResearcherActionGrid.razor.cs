@@ -207,7 +207,7 @@ public class ResearcherActionGrid : ComponentBase
         // same time.
         builder.AddComponentParameter(6, "EditMode", DataGridEditMode.Multiple);
         // Paging is off, so every action item is rendered and edited on one page.
-        builder.AddComponentParameter(7, "Data", (IEnumerable<AuditActionItemViewModel>)Actions);
+        builder.AddComponentParameter(7, "Data", Actions);
         builder.AddComponentParameter(8, "RowRender", (Action<RowRenderEventArgs<AuditActionItemViewModel>>)RowRender);
         builder.AddAttribute(9, "Columns", (RenderFragment)RenderColumns);
         // RowRender depends on this reference; it is assigned as the grid is built, before rows
@@ -320,7 +320,7 @@ public class ResearcherActionGrid : ComponentBase
         // Always present; for example "ok" (2 characters) fails and triggers OnInvalidSubmit.
         builder.OpenComponent<RadzenLengthValidator>(11);
         builder.AddComponentParameter(12, "Text", "Researcher Remarks must be at least 3 characters");
-        builder.AddComponentParameter(13, "Min", (int?)3);
+        builder.AddComponentParameter(13, "Min", 3);
         builder.AddComponentParameter(14, "Component", "ResearcherRemarks");
         builder.CloseComponent();
     };

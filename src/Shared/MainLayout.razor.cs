@@ -5,6 +5,7 @@ using Microsoft.JSInterop;
 using Radzen;
 using Radzen.Blazor;
 using System;
+using System.Security.Claims;
 using System.Threading.Tasks;
 
 namespace ControlledGoods.App.Shared
@@ -172,7 +173,7 @@ namespace ControlledGoods.App.Shared
                                     template.OpenComponent<RadzenGravatar>(52);
                                     // Reads the standard email address claim; when absent the
                                     // gravatar receives null.
-                                    template.AddComponentParameter(53, "Email", authState?.User?.FindFirst("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/emailaddress")?.Value);
+                                    template.AddComponentParameter(53, "Email", authState?.User?.FindFirst(ClaimTypes.Email)?.Value);
                                     template.CloseComponent();
                                 }));
                                 profileStack.CloseComponent();

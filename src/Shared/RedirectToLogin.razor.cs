@@ -10,7 +10,7 @@ namespace ControlledGoods.App.Shared
     /// </summary>
     public class RedirectToLogin : ComponentBase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
         }
         [Parameter]

@@ -202,14 +202,14 @@ namespace ControlledGoods.App.Pages.Audits
             {
                 row.OpenComponent<RadzenColumn>(5);
                 row.AddComponentParameter(6, "id", "goodGridColumn");
-                row.AddComponentParameter(7, "SizeXS", (int?)12);
+                row.AddComponentParameter(7, "SizeXS", 12);
                 row.AddComponentParameter(8, "ChildContent", (RenderFragment)(cell =>
                 {
                     cell.OpenComponent<RadzenDataGrid<AuditViewModel>>(9);
                     // Count and Data are read on every render, so new values set by LoadGridData
                     // appear once the component renders again.
                     cell.AddComponentParameter(10, "Count", _totalAuditCount);
-                    cell.AddComponentParameter(11, "Data", (IEnumerable<AuditViewModel>)_audits);
+                    cell.AddComponentParameter(11, "Data", _audits);
                     cell.AddComponentParameter(12, "AllowFiltering", true);
                     cell.AddComponentParameter(13, "AllowColumnResize", true);
                     cell.AddComponentParameter(14, "AllowAlternatingRows", false);
@@ -241,7 +241,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(26, "Title", "Audit Id");
             // FilterValue is bound to the page field, so resetting AuditId in ClearFilters also
             // clears the column's active filter on the next render.
-            columns.AddComponentParameter(27, "FilterValue", (object)AuditId);
+            columns.AddComponentParameter(27, "FilterValue", AuditId);
             columns.AddComponentParameter(28, "Width", "60px");
             columns.AddComponentParameter(29, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -268,7 +268,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(43, "Width", "90px");
             columns.AddComponentParameter(44, "FilterOperator", FilterOperator.Contains);
             columns.AddComponentParameter(45, "LogicalFilterOperator", LogicalFilterOperator.Or);
-            columns.AddComponentParameter(46, "FilterValue", (object)SelectedAuditItemTypes);
+            columns.AddComponentParameter(46, "FilterValue", SelectedAuditItemTypes);
             columns.AddComponentParameter(47, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
                 filter.OpenComponent<RadzenDropDown<IEnumerable<string>>>(48);
@@ -295,7 +295,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(65, "LogicalFilterOperator", LogicalFilterOperator.Or);
             // The status filter starts with the default open statuses, so on first load the grid
             // shows only open audits.
-            columns.AddComponentParameter(66, "FilterValue", (object)SelectedAuditStatusTypes);
+            columns.AddComponentParameter(66, "FilterValue", SelectedAuditStatusTypes);
             columns.AddComponentParameter(67, "Width", "180px");
             columns.AddComponentParameter(68, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -320,7 +320,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(84, "LogicalFilterOperator", LogicalFilterOperator.Or);
             // The selection comes from the researcher names gathered in OnInitializedAsync. Until
             // that finishes, the dropdown has no choices.
-            columns.AddComponentParameter(85, "FilterValue", (object)SelectedResearcher);
+            columns.AddComponentParameter(85, "FilterValue", SelectedResearcher);
             columns.AddComponentParameter(86, "Width", "200px");
             columns.AddComponentParameter(87, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -345,7 +345,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(103, "FormatString", "{0:d}");
             // The picker has no time part, so the value is a date only. The column shows it with
             // the short date format.
-            columns.AddComponentParameter(104, "FilterValue", (object)WorkedDate);
+            columns.AddComponentParameter(104, "FilterValue", WorkedDate);
             columns.AddComponentParameter(105, "Width", "100px");
             columns.AddComponentParameter(106, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -355,7 +355,7 @@ namespace ControlledGoods.App.Pages.Audits
                 filter.AddComponentParameter(110, "DateFormat", "d");
                 filter.AddComponentParameter(111, "InputAttributes", new Dictionary<string, object> { { "aria-label", "filter by Worked Date" } });
                 filter.AddComponentParameter(112, "Placeholder", "mm/dd/yyyy");
-                filter.AddComponentParameter(113, "Value", (object)WorkedDate);
+                filter.AddComponentParameter(113, "Value", WorkedDate);
                 filter.AddComponentParameter(114, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => WorkedDate = value));
                 filter.AddComponentParameter(115, "ValueExpression", (Expression<Func<DateTime?>>)(() => WorkedDate));
                 filter.CloseComponent();
@@ -368,7 +368,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(120, "FilterOperator", FilterOperator.Contains);
             columns.AddComponentParameter(121, "Type", typeof(IEnumerable<string>));
             columns.AddComponentParameter(122, "LogicalFilterOperator", LogicalFilterOperator.Or);
-            columns.AddComponentParameter(123, "FilterValue", (object)SelectedAuditor);
+            columns.AddComponentParameter(123, "FilterValue", SelectedAuditor);
             columns.AddComponentParameter(124, "Width", "200px");
             columns.AddComponentParameter(125, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -394,7 +394,7 @@ namespace ControlledGoods.App.Pages.Audits
             columns.AddComponentParameter(139, "Property", "LastUpdated");
             columns.AddComponentParameter(140, "Title", "Last Updated");
             columns.AddComponentParameter(141, "FormatString", "{0:d}");
-            columns.AddComponentParameter(142, "FilterValue", (object)LastUpdatedDate);
+            columns.AddComponentParameter(142, "FilterValue", LastUpdatedDate);
             columns.AddComponentParameter(143, "Width", "80px");
             columns.AddComponentParameter(144, "FilterTemplate", (RenderFragment<RadzenDataGridColumn<AuditViewModel>>)(context => filter =>
             {
@@ -404,7 +404,7 @@ namespace ControlledGoods.App.Pages.Audits
                 filter.AddComponentParameter(148, "DateFormat", "d");
                 filter.AddComponentParameter(149, "InputAttributes", new Dictionary<string, object> { { "aria-label", "filter by Last Updated Date" } });
                 filter.AddComponentParameter(150, "Placeholder", "mm/dd/yyyy");
-                filter.AddComponentParameter(151, "Value", (object)LastUpdatedDate);
+                filter.AddComponentParameter(151, "Value", LastUpdatedDate);
                 filter.AddComponentParameter(152, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => LastUpdatedDate = value));
                 filter.AddComponentParameter(153, "ValueExpression", (Expression<Func<DateTime?>>)(() => LastUpdatedDate));
                 filter.CloseComponent();

@@ -124,20 +124,20 @@ public class Goods : ComponentBase
         // screen. Otherwise the defaults from SelectedFilters stay in place.
         if (searchParameters is not null)
         {
-            Selection.RegulationId = searchParameters!.RegulationId;
+            Selection.RegulationId = searchParameters.RegulationId;
             Selection.SearchFor = (searchParameters.SearchFor ?? string.Empty);
             // An empty saved column list is treated as "search every column", so a search never
             // runs against no fields at all.
-            if (searchParameters!.SearchColumns.Count == 0)
+            if (searchParameters.SearchColumns.Count == 0)
             {
                 Selection.SearchColumns = FilterSearchColumns.Select(x => x.Value).ToList();
             }
             else
             {
-                Selection.SearchColumns = searchParameters!.SearchColumns;
+                Selection.SearchColumns = searchParameters.SearchColumns;
             }
 
-            Selection.SelectedDeletionStatus = searchParameters!.SelectedDeletionStatus;
+            Selection.SelectedDeletionStatus = searchParameters.SelectedDeletionStatus;
         }
 
         // Component references are only assigned while rendering. On the first initialization Grid
@@ -264,7 +264,7 @@ public class Goods : ComponentBase
         {
             row.OpenComponent<RadzenColumn>(102);
             row.AddComponentParameter(103, "id", "goodGridColumn");
-            row.AddComponentParameter(104, "SizeXS", (int?)12);
+            row.AddComponentParameter(104, "SizeXS", 12);
             row.AddAttribute(105, "ChildContent", (RenderFragment)BuildGrid);
             row.CloseComponent();
         }));
@@ -305,7 +305,7 @@ public class Goods : ComponentBase
                 column.AddComponentParameter(25, "FilterCaseSensitivity", FilterCaseSensitivity.CaseInsensitive);
                 column.AddComponentParameter(26, "AllowFiltering", true);
                 column.AddComponentParameter(27, "Name", "RegulationDropdown");
-                column.AddComponentParameter(28, "Value", (object)Selection.RegulationId);
+                column.AddComponentParameter(28, "Value", Selection.RegulationId);
                 column.AddComponentParameter(29, "ValueChanged",
                     EventCallback.Factory.Create<short>(this, value => { Selection.RegulationId = value; }));
                 // The ValueExpression tells the Radzen input which model property it is bound to.
@@ -373,7 +373,7 @@ public class Goods : ComponentBase
                 column.AddComponentParameter(64, "TextProperty", "Text");
                 column.AddComponentParameter(65, "ValueProperty", "Value");
                 column.AddComponentParameter(66, "Style", "width: 100%;");
-                column.AddComponentParameter(67, "Value", (object)Selection.SelectedDeletionStatus);
+                column.AddComponentParameter(67, "Value", Selection.SelectedDeletionStatus);
                 column.AddComponentParameter(68, "ValueChanged",
                     EventCallback.Factory.Create<DeletionStatusEnum>(this, value => { Selection.SelectedDeletionStatus = value; }));
                 column.AddComponentParameter(69, "ValueExpression",
@@ -443,7 +443,7 @@ public class Goods : ComponentBase
         column.AddComponentParameter(117, "AllowPaging", true);
         column.AddComponentParameter(118, "PagerHorizontalAlign", HorizontalAlign.Left);
         column.AddComponentParameter(119, "ShowPagingSummary", true);
-        column.AddComponentParameter(120, "Data", (IEnumerable<GoodGridViewModel>?)GridGoodsData);
+        column.AddComponentParameter(120, "Data", GridGoodsData);
         column.AddComponentParameter(121, "ColumnWidth", "300px");
         column.AddComponentParameter(122, "class", "grid");
         column.AddComponentParameter(123, "PageSizeOptions", PageSizeOptions);

@@ -65,7 +65,7 @@ public class Users : ComponentBase
         builder.AddAttribute(9, "AllowPaging", true);
         builder.AddAttribute(10, "PagerHorizontalAlign", HorizontalAlign.Left);
         builder.AddAttribute(11, "ShowPagingSummary", true);
-        builder.AddAttribute(12, "Data", (IEnumerable<UserViewModel>)AllUsers);
+        builder.AddAttribute(12, "Data", AllUsers);
         builder.AddAttribute(13, "ColumnWidth", "300px");
         // With Or, a row passes if it matches any column filter rather than all of them.
         builder.AddAttribute(14, "LogicalFilterOperator", LogicalFilterOperator.Or);
