@@ -63,12 +63,12 @@ public partial class AlertDetails : ComponentBase
 
         if (AlertsService is not null)
         {
-            AlertViewModel Alertchanges = await AlertsService.GetAlert(AlertId);
-            _sourceUrl = Alertchanges.SourceUrl;
-            _abbreviation = Alertchanges.RegulationReference;
-            _contentName = Alertchanges.RegulationName;
-            _oldContentId = Alertchanges.PriorRegulationContentID;
-            _newContentId = Alertchanges.CurrentRegulationContentID;
+            AlertViewModel alert = await AlertsService.GetAlert(AlertId);
+            _sourceUrl = alert.SourceUrl;
+            _abbreviation = alert.RegulationReference;
+            _contentName = alert.RegulationName;
+            _oldContentId = alert.PriorRegulationContentID;
+            _newContentId = alert.CurrentRegulationContentID;
 
             // The first page is fetched with skip 0, so the pager's initial position must stay at
             // page index 0 to match.
@@ -93,7 +93,7 @@ public partial class AlertDetails : ComponentBase
             {
                 // Integer division plus one: 250 lines at 100 per page gives 3, but 200 lines also
                 // gives 3, one more than the pages holding data.
-                int pageCount = _pager!.Count / _pageSize + 1;
+                int pageCount = _pager.Count / _pageSize + 1;
 
                 if (pageNumber < 1)
                 {
@@ -151,13 +151,13 @@ public partial class AlertDetails : ComponentBase
         {
             // Each call replaces both diff sides, the dates, the change count and the total line
             // count, which also drives the pager's Count.
-            AlertContentDiff AlertContentDiff = await AlertsService.GetAlertContentDiffAsync(_oldContentId, _newContentId, skip, take);
-            _newContentDate = AlertContentDiff.NewContentDate;
-            _oldContentDate = AlertContentDiff.OldContentDate;
-            _oldText = AlertContentDiff.OldText;
-            _newText = AlertContentDiff.NewText;
-            _changeCount = AlertContentDiff.ChangeCount;
-            _totalLinesCount = AlertContentDiff.TotalLinesCount;
+            AlertContentDiff contentDiff = await AlertsService.GetAlertContentDiffAsync(_oldContentId, _newContentId, skip, take);
+            _newContentDate = contentDiff.NewContentDate;
+            _oldContentDate = contentDiff.OldContentDate;
+            _oldText = contentDiff.OldText;
+            _newText = contentDiff.NewText;
+            _changeCount = contentDiff.ChangeCount;
+            _totalLinesCount = contentDiff.TotalLinesCount;
         }
     }
 }

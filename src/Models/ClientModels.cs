@@ -35,7 +35,7 @@ public class Alert
 
     public string ReviewedBy { get; set; } = string.Empty;
 
-    public int? isLockedBy { get; set; }
+    public int? IsLockedBy { get; set; }
 
     public string AlertStatusType { get; set; } = string.Empty;
 

@@ -11,6 +11,6 @@ namespace ControlledGoods.App.ViewModels
 
         public string Body { get; set; } = null!;
 
-        public bool IsHtmlBody { get; set; } = false!;    
+        public bool IsHtmlBody { get; set; } = false;    
     }
 }

@@ -103,7 +103,7 @@ namespace ControlledGoods.App.Pages.Alerts
 					AlertStatus = AlertStatus.Open,
 					AlertDate = s.DateCreatedUtc,
 					ReviewedBy = s.ReviewedUserName,
-					isLockedBy = s.IsLockedBy,
+					IsLockedBy = s.IsLockedBy,
 					AlertStatusType = s.AlertStatusType,
 					ChangesDetected = s.ChangesDetected
 				});
