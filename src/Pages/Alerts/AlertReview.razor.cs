@@ -18,7 +18,7 @@ public class AlertReview : ComponentBase
 {
     private const string ReviewStyles = "<style>\r\n    .sourceurl {\r\n        display: flex;\r\n        justify-content: flex-end;\r\n    }\r\n\r\n    .content {\r\n        background-color: lightgrey;\r\n        margin-top: 20px;\r\n        border-radius: 5px;\r\n    }\r\n\r\n    .review-controls {\r\n        display: flex;\r\n        justify-content: flex-end;\r\n    }\r\n\r\n    #diffBar {\r\n        width: 3%;\r\n        height: 100%;\r\n        float: left;\r\n        position: relative;\r\n        background: #DDDDDD;\r\n    }\r\n\r\n    .diffBarLineLeft, .diffBarLineRight {\r\n        width: 50%;\r\n        float: left;\r\n        height: 0px;\r\n        cursor: pointer;\r\n    }\r\n\r\n    .inView {\r\n        background-image: url(\"../Content/InView.png\");\r\n        background-repeat: repeat;\r\n    }\r\n\r\n    #activeBar {\r\n        position: absolute;\r\n        top: 0px;\r\n        background-color: #6699FF;\r\n        opacity: 0.5;\r\n        filter: alpha(opacity='50');\r\n    }\r\n\r\n\r\n    #diffBox {\r\n        margin-left: auto;\r\n        margin-right: auto;\r\n        border: solid 2px #000000;\r\n    }\r\n\r\n    .lineText {\r\n        display: flex;\r\n        flex-wrap: wrap;\r\n    }\r\n\r\n\r\n    #leftPane, #rightPane {\r\n        float: left;\r\n        width: 50%;\r\n    }\r\n\r\n    .diffHeader {\r\n        font-weight: bold;\r\n        padding: 2px 0px 2px 10px;\r\n        background-color: #FFFFFF;\r\n        text-align: center;\r\n    }\r\n\r\n    .diffPane {\r\n        margin-right: 0px;\r\n        padding: 0px;\r\n        overflow: auto;\r\n        font-family: Courier New;\r\n        font-size: 1em;\r\n        border: 1px solid lightblue;\r\n        border-radius: 2px;\r\n    }\r\n\r\n    .diffTable {\r\n        width: 100%;\r\n        height: 100%;\r\n    }\r\n\r\n    .line {\r\n        padding-left: .2em;\r\n        white-space: nowrap;\r\n        width: 50%;\r\n    }\r\n\r\n    .piece {\r\n        font-size: 12px;\r\n    }\r\n\r\n    .lineNumber {\r\n        padding: 0 .3em;\r\n        background-color: #FFFFFF;\r\n        text-align: right;\r\n        border-top: 1px solid black;\r\n        border-bottom: 1px solid black;\r\n    }\r\n\r\n    .InsertedLine {\r\n        background-color: lightgreen;\r\n    }\r\n\r\n    .ModifiedLine {\r\n        background-color: #DCDCFF;\r\n        font-size: 0;\r\n    }\r\n\r\n    .DeletedLine {\r\n        background-color: #FFC864;\r\n    }\r\n\r\n    .UnchangedLine {\r\n        background-color: #FFFFFF;\r\n    }\r\n\r\n    .ImaginaryLine {\r\n        background-color: #C8C8C8;\r\n    }\r\n\r\n    .InsertedCharacter {\r\n        background-color: #FFFF96;\r\n    }\r\n\r\n    .DeletedCharacter {\r\n        background-color: #C86464;\r\n    }\r\n\r\n    .UnchangedCharacter {\r\n    }\r\n\r\n    .ImaginaryCharacter {\r\n    }\r\n\r\n    .clear {\r\n        clear: both;\r\n    }\r\n</style>";
 
-    private String isLockedBy = String.Empty;
+    private String lockedByUser = String.Empty;
 
     [Inject]
     public IAlertsService AlertsService { get; set; } = null!;
@@ -49,7 +49,7 @@ public class AlertReview : ComponentBase
 
         isLocked = (currentAlert.IsLockedBy > 0 && currentAlert.IsLockedBy != null);
         canUnlock = (currentAlert.IsLockedBy == lockedByValue || currentAlert.IsLockedBy == null) && currentAlert.IsReviewed == false;
-        isLockedBy = currentAlert.IsLockedByUser;
+        lockedByUser = currentAlert.IsLockedByUser;
         
 
         await base.OnInitializedAsync();
@@ -91,7 +91,7 @@ public class AlertReview : ComponentBase
 
             isLocked = (!isLocked);
             
-            isLockedBy = isLocked ? "Me" : String.Empty;
+            lockedByUser = isLocked ? "Me" : String.Empty;
         }
     }
 

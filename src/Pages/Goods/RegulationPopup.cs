@@ -21,12 +21,7 @@ namespace ControlledGoods.App.Pages.Goods
     [Route($"/regulationpopup/{{{nameof(RegulationID)}}}")]
     public class RegulationPopup : ComponentBase
     {
-        /// <summary>
-        /// Both properties receive the same scoped DialogService; the alert uses this one and Close
-        /// uses the private one.
-        /// </summary>
         [Inject] public required DialogService DialogService { get; set; }
-        [Inject] private DialogService dialogService { get; set; } = default!;
         [Inject] private NavigationManager UriHelper { get; set; } = default!;
 
         [Inject] private IJSRuntime JSRuntime { get; set; } = default!;
@@ -40,7 +35,7 @@ namespace ControlledGoods.App.Pages.Goods
         {
             // The caller receives the current id, which is zero when nothing is chosen, so callers
             // must treat zero as no choice.
-            dialogService.Close(RegulationID);
+            DialogService.Close(RegulationID);
         }
 
         private void ClickOnContinue()
