@@ -187,7 +187,7 @@ public class AuditsTests
         var audit = app.Store.Audits[0];
         Assert.Equal(2, audit.AuditStatusTypeId);
         var action = Assert.Single(audit.AuditActions);
-        Assert.Equal((1, 3), (action.AuditActionTypeId, action.AuditorActionUserId));
+        Assert.Equal(((int)ActionNeeded.CorrectionsNeeded, 3), (action.AuditActionTypeId, action.AuditorActionUserId));
         var item = Assert.Single(action.AuditActionItems);
         Assert.Equal((1, 1, "Misspelt word."), (item.AuditActionItemFieldTypeId, item.AuditActionItemFieldCorrectionTypeId, item.AuditorRemarks));
     }

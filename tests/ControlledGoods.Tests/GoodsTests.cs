@@ -278,12 +278,12 @@ public class GoodsTests
         using var app = new TestApp();
         await app.SignInAsync("researcher");
         app.Store.Goods.Add(new ControlledGoods.Api.Good { GoodId = 40000, RegulationId = 2, GoodTextReference = "ML9", GoodText = "Vessels of war." });
-        var client = app.Services.GetRequiredService<IGoodDataService>();
-        Assert.True(await client.LockGoodAsync(2) > 0);
-        Assert.True(await client.LockGoodAsync(40000) > 0);
+        var service = app.Services.GetRequiredService<IGoodDataService>();
+        Assert.True(await service.LockGoodAsync(2) > 0);
+        Assert.True(await service.LockGoodAsync(40000) > 0);
 
         await app.SignInAsync("analyst");
-        Assert.Equal(0, await client.LockGoodAsync(2));
+        Assert.Equal(0, await service.LockGoodAsync(2));
         app.Services.GetRequiredService<NavigationManager>().NavigateTo("editgood/2");
         var page = app.Render<GoodDetails>(p => p.Add(x => x.Id, 2));
         await LeftForTheListAsync(app, page);

@@ -1,6 +1,7 @@
 // Part of the stand-in for the back-end API that the client calls (in-memory data).
 using System.Security.Claims;
 using ControlledGoods.App.Services;
+using ActionNeeded = ControlledGoods.App.Models.ActionNeeded;
 
 namespace ControlledGoods.Api;
 
@@ -82,9 +83,9 @@ public static class AuditsEndpoints
             };
             audit.AuditStatusTypeId = body.AuditActionTypeId switch
             {
-                1 => 2,
-                2 => 4,
-                _ => audit.AuditActions.Any(a => a.AuditActionTypeId == 1) ? 6 : 5,
+                (int)ActionNeeded.CorrectionsNeeded => 2,
+                (int)ActionNeeded.Escalate => 4,
+                _ => audit.AuditActions.Any(a => a.AuditActionTypeId == (int)ActionNeeded.CorrectionsNeeded) ? 6 : 5,
             };
             audit.AuditActions.Add(action);
             Locks.Unlock(audit.AuditLocks, user.LoginName());
@@ -102,8 +103,8 @@ public static class AuditsEndpoints
         {
             var items = store.Audits.SelectMany(a => a.AuditActions)
                 .SelectMany(a => a.AuditActionItems, (action, item) => (action, item)).ToList();
-            var found = (body.AuditActionItems ?? []).Select(i => (In: i, At: items.FirstOrDefault(x => x.item.AuditActionItemId == i.AuditActionItemId))).ToList();
-            if (found.Count == 0 || found.Any(f => f.At.item == null))
+            var found = (body.AuditActionItems ?? []).Select(i => (Input: i, Stored: items.FirstOrDefault(x => x.item.AuditActionItemId == i.AuditActionItemId))).ToList();
+            if (found.Count == 0 || found.Any(f => f.Stored.item == null))
             {
                 return Results.NotFound();
             }

@@ -185,8 +185,8 @@ public static class GoodsEndpoints
         int aliasId = goods.SelectMany(g => g.GoodAliases).Max(x => (int?)x.GoodAliasId) ?? 0;
         int licenseId = goods.SelectMany(g => g.GoodLicenses).Max(x => (int?)x.GoodLicenseId) ?? 0;
         int identificationId = goods.SelectMany(g => g.GoodIdentifications).Max(x => (int?)x.GoodIdentificationId) ?? 0;
-        int productId = goods.SelectMany(g => g.GoodProducts).Max(x => (int?)x.GoodProductId) ?? 0;
-        int keywordId = goods.SelectMany(g => g.GoodKeywords).Max(x => (int?)x.GoodKeywordId) ?? 0;
+        int goodProductId = goods.SelectMany(g => g.GoodProducts).Max(x => (int?)x.GoodProductId) ?? 0;
+        int goodKeywordId = goods.SelectMany(g => g.GoodKeywords).Max(x => (int?)x.GoodKeywordId) ?? 0;
         int sourceUrlId = goods.SelectMany(g => g.GoodSourceUrls).Max(x => (int?)x.GoodSourceUrlId) ?? 0;
 
         int ProductNamed(string? name)
@@ -236,10 +236,10 @@ public static class GoodsEndpoints
             new GoodIdentification { GoodIdentificationId = i.GoodIdentificationId != 0 ? i.GoodIdentificationId : ++identificationId, IdentifierCode = i.IdentifierCode ?? "", IdentificationTypeId = i.IdentificationTypeId },
             x => (x.IdentifierCode, x.IdentificationTypeId))).ToList();
         good.GoodProducts = (body.GoodProducts ?? []).Select(p => Row(good.GoodProducts.Find(x => p.GoodProductId != 0 && x.GoodProductId == p.GoodProductId),
-            new GoodProduct { GoodProductId = p.GoodProductId != 0 ? p.GoodProductId : ++productId, ProductId = ProductNamed(p.Product?.Name), IsActive = p.IsActive },
+            new GoodProduct { GoodProductId = p.GoodProductId != 0 ? p.GoodProductId : ++goodProductId, ProductId = ProductNamed(p.Product?.Name), IsActive = p.IsActive },
             x => (x.ProductId, x.IsActive))).ToList();
         good.GoodKeywords = (body.GoodKeywords ?? []).Select(k => Row(good.GoodKeywords.Find(x => k.GoodKeywordId != 0 && x.GoodKeywordId == k.GoodKeywordId),
-            new GoodKeyword { GoodKeywordId = k.GoodKeywordId != 0 ? k.GoodKeywordId : ++keywordId, KeywordId = KeywordNamed(k.Keyword?.Name), IsActive = k.IsActive },
+            new GoodKeyword { GoodKeywordId = k.GoodKeywordId != 0 ? k.GoodKeywordId : ++goodKeywordId, KeywordId = KeywordNamed(k.Keyword?.Name), IsActive = k.IsActive },
             x => (x.KeywordId, x.IsActive))).ToList();
         good.GoodSourceUrls = (body.GoodSourceUrls ?? []).Select(u => Row(good.GoodSourceUrls.Find(x => u.GoodSourceUrlId != 0 && x.GoodSourceUrlId == u.GoodSourceUrlId),
             new GoodSourceUrl { GoodSourceUrlId = u.GoodSourceUrlId != 0 ? u.GoodSourceUrlId : ++sourceUrlId, SourceUrl = u.SourceUrl ?? "", IsActive = u.IsActive },
