@@ -232,7 +232,7 @@ public partial class GoodDetails : ComponentBase
                 break;
 
             case PageMode.View:
-                // pagenation 
+                // pagination
                 await LoadGoodAndChildRecordsWithPagination(paginationParameters);
 
 
